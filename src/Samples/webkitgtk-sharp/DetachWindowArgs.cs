@@ -1,0 +1,5 @@
+namespace WebKit {
+	public class DetachWindowArgs : GLib.SignalArgs {
+
+	}
+}

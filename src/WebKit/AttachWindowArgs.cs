@@ -1,0 +1,6 @@
+namespace WebKit
+{
+	public class AttachWindowArgs : GLib.SignalArgs {
+		public AttachWindowArgs() {}
+	}
+}

@@ -1,0 +1,6 @@
+namespace WebKit
+{
+	public class CloseWebViewArgs : GLib.SignalArgs {
+		public CloseWebViewArgs() {}
+	}
+}

@@ -1,0 +1,6 @@
+namespace WebKit
+{
+	public class CloseWindowArgs : GLib.SignalArgs {
+		public CloseWindowArgs() {}
+	}
+}

@@ -1,0 +1,10 @@
+namespace WebKit
+{
+	public class CreateWebViewArgs : GLib.SignalArgs {
+		public WebFrame Frame{
+			get {
+				return (WebFrame) Args [0];
+			}
+		}
+	}
+}
