@@ -7,6 +7,10 @@ using System.Runtime.InteropServices;
 namespace WebKit {
 
 	public partial class DOMRange : DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMRangeClass {
+		}
+
 		
 #pragma warning disable 0169
 		

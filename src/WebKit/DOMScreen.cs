@@ -6,6 +6,10 @@ using System.Runtime.InteropServices;
 namespace WebKit {
 
 	public partial class DOMScreen : DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMScreenClass {
+		}
+
 		
 #pragma warning disable 0169
 		

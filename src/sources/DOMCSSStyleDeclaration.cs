@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMCSSStyleDeclaration : DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMCSSStyleDeclarationClass {
+		}
+
 
 		static uint class_offset;
 		static Dictionary<GLib.GType, WebKitDOMCSSStyleDeclarationClass> class_structs;

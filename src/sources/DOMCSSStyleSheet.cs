@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMCSSStyleSheet : DOMStyleSheet {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMCSSStyleSheetClass {
+		}
+
 
 		static uint class_offset;
 		static Dictionary<GLib.GType, WebKitDOMCSSStyleSheetClass> class_structs;

@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMCSSValue : DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMCSSValueClass {
+		}
+
 
 		static uint class_offset;
 		static Dictionary<GLib.GType, WebKitDOMCSSValueClass> class_structs;

@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMCharacterData : DOMNode {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMCharacterDataClass {
+		}
+
 
 		static uint class_offset;
 		static Dictionary<GLib.GType, WebKitDOMCharacterDataClass> class_structs;

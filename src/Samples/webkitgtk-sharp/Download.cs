@@ -201,7 +201,7 @@ namespace WebKit {
 
 		static Download ()
 		{
-			class_offset = typeof (GLib.Object).GetClassSize ();
+			class_offset = ((GLib.GType) typeof (GLib.Object)).GetClassSize ();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
 		private static WebKitDownloadClass GetClassStruct (GLib.GType gtype, bool use_cache)

@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMXPathNSResolver : WebKit.DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMXPathNSResolverClass {
+		}
+
 		private static uint class_offset;
 		private static Dictionary<GLib.GType, WebKitDOMXPathNSResolverClass> class_structs;
 
@@ -27,7 +31,7 @@ namespace WebKit {
 
 		static DOMXPathNSResolver ()
 		{
-			class_offset = typeof (WebKit.DOMObject).GetClassSize ();
+			class_offset = ((GLib.GType) typeof (WebKit.DOMObject)).GetClassSize ();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
 		private static WebKitDOMXPathNSResolverClass GetClassStruct (GLib.GType gtype, bool use_cache)

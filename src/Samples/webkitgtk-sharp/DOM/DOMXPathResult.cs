@@ -5,6 +5,10 @@ namespace WebKit {
 	using GLib;
 
 	public partial class DOMXPathResult : WebKit.DOMObject {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMXPathResultClass {
+		}
+
 		private static uint class_offset;
 		private static Dictionary<GLib.GType, WebKitDOMXPathResultClass> class_structs;
 
@@ -89,7 +93,7 @@ namespace WebKit {
 
 		static DOMXPathResult ()
 		{
-			class_offset = typeof (WebKit.DOMObject).GetClassSize ();
+			class_offset = ((GLib.GType) typeof (WebKit.DOMObject)).GetClassSize ();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
 		private static WebKitDOMXPathResultClass GetClassStruct (GLib.GType gtype, bool use_cache)

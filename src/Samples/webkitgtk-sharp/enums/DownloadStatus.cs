@@ -3,6 +3,15 @@ using System.Runtime.InteropServices;
 
 namespace WebKit {
 
+	[GLib.GType (typeof (WebKit.DownloadStatusGType))]
+	public enum DownloadStatus {
+
+		Error = -1,
+		Created = 0,
+		Started,
+		Cancelled,
+		Finished,
+	}
 
 	internal class DownloadStatusGType {
 		[DllImport ("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]

@@ -5,6 +5,10 @@ using System.Runtime.InteropServices;
 
 namespace WebKit {
 	public partial class DOMDOMWindow : DOMObject, WebKit.IDOMEventTarget {
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitDOMDOMWindowClass {
+		}
+
 
 		public DOMDOMWindow(IntPtr raw) : base(raw) {}
 

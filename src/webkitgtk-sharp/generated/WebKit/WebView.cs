@@ -72,6 +72,10 @@ namespace WebKit {
 		static uint class_offset;
 		static Dictionary<GLib.GType, WebKitWebViewClass> class_structs;
 
+		[StructLayout(LayoutKind.Sequential)]
+		private struct WebKitWebViewClass {
+		}
+
 
 
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]

@@ -1,0 +1,30 @@
+namespace WebKit {
+	using System;
+
+	public class NewWindowPolicyDecisionRequestedArgs : GLib.SignalArgs {
+		public WebFrame Frame{
+			get {
+				return (WebFrame) Args [0];
+			}
+		}
+
+		public NetworkRequest Request{
+			get {
+				return (NetworkRequest) Args [1];
+			}
+		}
+
+		public GLib.Object NavigationAction{
+			get {
+				return (GLib.Object) Args [2];
+			}
+		}
+
+		public GLib.Object PolicyDecision{
+			get {
+				return (GLib.Object) Args [3];
+			}
+		}
+
+	}
+}

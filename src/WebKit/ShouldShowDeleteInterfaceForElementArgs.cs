@@ -1,0 +1,12 @@
+namespace WebKit {
+	using System;
+
+	public class ShouldShowDeleteInterfaceForElementArgs : GLib.SignalArgs {
+		public DOMHTMLElement Element{
+			get {
+				return (DOMHTMLElement) Args [0];
+			}
+		}
+
+	}
+}

@@ -1,0 +1,12 @@
+namespace WebKit {
+	using System;
+
+	public class StatusBarTextChangedArgs : GLib.SignalArgs {
+		public string Text{
+			get {
+				return (string) Args [0];
+			}
+		}
+
+	}
+}

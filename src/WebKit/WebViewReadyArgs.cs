@@ -1,0 +1,6 @@
+namespace WebKit {
+	using System;
+
+	public class WebViewReadyArgs : GLib.SignalArgs {
+	}
+}
