@@ -17,7 +17,7 @@ native/libwebkitgtksharpglue-1.10.2.so: glue/glue.c stubs/webkitgtk/webkitgtk.h
 	gcc $(CFLAGS) -shared -o $@ glue/glue.c $(LIBS)
 
 test: all
-	$(X) dotnet test tests/webkitgtk-sharp.Tests.csproj -c Release
+	LD_LIBRARY_PATH=$(CURDIR)/native $(X) dotnet test tests/webkitgtk-sharp.Tests.csproj -c Release
 
 example: all
 	dotnet build example/example.csproj -c Release

@@ -24,6 +24,30 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_web_history_item_get_title(IntPtr raw);
+
+		[GLib.Property ("title")]
+		public string Title {
+			get  {
+				IntPtr raw_ret = webkit_web_history_item_get_title(Handle);
+				string ret = GLib.Marshaller.Utf8PtrToString (raw_ret);
+				return ret;
+			}
+		}
+
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_web_history_item_get_uri(IntPtr raw);
+
+		[GLib.Property ("uri")]
+		public string Uri {
+			get  {
+				IntPtr raw_ret = webkit_web_history_item_get_uri(Handle);
+				string ret = GLib.Marshaller.Utf8PtrToString (raw_ret);
+				return ret;
+			}
+		}
+
 		static WebHistoryItem ()
 		{
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();

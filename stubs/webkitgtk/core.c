@@ -302,6 +302,8 @@ class_init (gpointer klass, gpointer data)
 
 	object_class->get_property = get_property;
 	object_class->set_property = set_property;
+	if (td->class_init)
+		td->class_init (klass);
 	for (char **spec = specs; *spec; spec++) {
 		char **parts;
 
@@ -316,8 +318,6 @@ class_init (gpointer klass, gpointer data)
 		g_strfreev (parts);
 	}
 	g_strfreev (specs);
-	if (td->class_init)
-		td->class_init (klass);
 }
 
 GType
@@ -365,7 +365,11 @@ wk_define_enum (const char *name, const char *nicks)
 	GEnumValue *values = g_new0 (GEnumValue, n + 1);
 
 	for (guint i = 0; i < n; i++) {
-		values[i].value = i;
+		char *equals = strchr (names[i], '=');
+
+		values[i].value = equals ? atoi (equals + 1) : i ? values[i - 1].value + 1 : 0;
+		if (equals)
+			*equals = '\0';
 		values[i].value_name = names[i];
 		values[i].value_nick = names[i];
 	}

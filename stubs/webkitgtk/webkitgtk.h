@@ -12,11 +12,19 @@ typedef struct {
 	gpointer coreObject;
 } WebKitDOMObject;
 
+/* The interface WebKitDOMEventTarget. */
+typedef struct {
+	GTypeInterface gIface;
+	gboolean (*dispatch_event) (gpointer target, gpointer event, GError **error);
+	gboolean (*add_event_listener) (gpointer target, const char *name, GClosure *handler, gboolean use_capture);
+	gboolean (*remove_event_listener) (gpointer target, const char *name, GClosure *handler, gboolean use_capture);
+} WebKitDOMEventTargetIface;
+
 /* Registers a type under its WebKit name.
  * props: space-separated "name:code[:TypeName]" specs of the GObject properties that read the value store.
  *   codes: s string, b boolean, i int, u uint, l long, L int64, U uint64, d double, f float,
  *          e enum, F flags, o object, x boxed, p pointer; a name starting with '=' overrides an interface property.
- * class_init: declares the type's signals (may be NULL). */
+ * class_init: declares the type's signals (may be NULL); it runs before the properties are installed. */
 GType wk_define_type (const char *name, GType parent, const char *props, void (*class_init) (gpointer klass));
 GType wk_define_enum (const char *name, const char *nicks);
 GType wk_define_interface (const char *name, gsize iface_size);
@@ -54,6 +62,8 @@ void wk_implement (GType type, GType iface, GInterfaceInitFunc init);
 		return type; \
 	} \
 	static void __attribute__((constructor)) prefix##_register (void) { prefix##_get_type (); }
+
+/* nicks: space-separated value names, numbered from 0; "NAME=VALUE" sets a value and those after it follow on. */
 
 /* The one value store: each object keeps its values by property name. */
 const GValue *wk_get (gpointer obj, const char *key);
@@ -95,5 +105,18 @@ guint wk_signal (gpointer klass, const char *name, GSignalFlags flags, GType ret
 #define WK_OBJ_GET(fn, key, type) gpointer fn (gpointer self) { return wk_obj (self, key, type); }
 #define WK_OBJ_SET(fn, key) void fn (gpointer self, gpointer value) { wk_set_obj (self, key, value); }
 #define WK_OBJ(prefix, prop, key, type) WK_OBJ_GET (prefix##_get_##prop, key, type) WK_OBJ_SET (prefix##_set_##prop, key)
+
+/* The DOM tree (dom.c). A node keeps its children in order and its parent and document as pointers
+ * ("parent-node", "owner-document"); an element keeps its tag in "tag-name" and each attribute in the store
+ * under the attribute's name; a text node keeps its text in "data". */
+GPtrArray *wk_children (gpointer node);
+void wk_insert (gpointer parent, gpointer child, gpointer before);	/* before NULL appends */
+void wk_remove (gpointer parent, gpointer child);
+gpointer wk_element_new (gpointer document, const char *tag);	/* of the WebKit type for its tag */
+gpointer wk_text_new (gpointer document, const char *data);
+gpointer wk_find (gpointer node, const char *key, const char *value);	/* first descendant whose key is value */
+char *wk_text_content (gpointer node);
+/* The document of the page loaded in a frame, parsed from its content once per load. */
+gpointer wk_frame_document (gpointer frame);
 
 #endif

@@ -433,6 +433,172 @@ namespace WebKit {
 			}
 		}
 
+		public bool CanCopyClipboard() {
+			bool raw_ret = webkit_web_view_can_copy_clipboard(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanCutClipboard() {
+			bool raw_ret = webkit_web_view_can_cut_clipboard(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanGoBack() {
+			bool raw_ret = webkit_web_view_can_go_back(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanGoBackOrForward(int steps) {
+			bool raw_ret = webkit_web_view_can_go_back_or_forward(Handle, steps);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanGoForward() {
+			bool raw_ret = webkit_web_view_can_go_forward(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanPasteClipboard() {
+			bool raw_ret = webkit_web_view_can_paste_clipboard(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanRedo() {
+			bool raw_ret = webkit_web_view_can_redo(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public bool CanShowMimeType(string mime_type) {
+			IntPtr native_mime_type = GLib.Marshaller.StringToPtrGStrdup (mime_type);
+			bool raw_ret = webkit_web_view_can_show_mime_type(Handle, native_mime_type);
+			bool ret = raw_ret;
+			GLib.Marshaller.Free (native_mime_type);
+			return ret;
+		}
+
+		public bool CanUndo() {
+			bool raw_ret = webkit_web_view_can_undo(Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public void DeleteSelection() {
+			webkit_web_view_delete_selection(Handle);
+		}
+
+		public void ExecuteScript(string script) {
+			IntPtr native_script = GLib.Marshaller.StringToPtrGStrdup (script);
+			webkit_web_view_execute_script(Handle, native_script);
+			GLib.Marshaller.Free (native_script);
+		}
+
+		public WebKit.HitTestResult GetHitTestResult(Gdk.EventButton evnt) {
+			IntPtr raw_ret = webkit_web_view_get_hit_test_result(Handle, evnt == null ? IntPtr.Zero : evnt.Handle);
+			WebKit.HitTestResult ret = GLib.Object.GetObject(raw_ret) as WebKit.HitTestResult;
+			return ret;
+		}
+
+		public void GoBack() {
+			webkit_web_view_go_back(Handle);
+		}
+
+		public void GoBackOrForward(int steps) {
+			webkit_web_view_go_back_or_forward(Handle, steps);
+		}
+
+		public void GoForward() {
+			webkit_web_view_go_forward(Handle);
+		}
+
+		public bool GoToBackForwardItem(WebKit.WebHistoryItem item) {
+			bool raw_ret = webkit_web_view_go_to_back_forward_item(Handle, item == null ? IntPtr.Zero : item.Handle);
+			bool ret = raw_ret;
+			return ret;
+		}
+
+		public void LoadHtmlString(string content, string base_uri) {
+			IntPtr native_content = GLib.Marshaller.StringToPtrGStrdup (content);
+			IntPtr native_base_uri = GLib.Marshaller.StringToPtrGStrdup (base_uri);
+			webkit_web_view_load_html_string(Handle, native_content, native_base_uri);
+			GLib.Marshaller.Free (native_content);
+			GLib.Marshaller.Free (native_base_uri);
+		}
+
+		public void LoadRequest(WebKit.NetworkRequest request) {
+			webkit_web_view_load_request(Handle, request == null ? IntPtr.Zero : request.Handle);
+		}
+
+		public void LoadString(string content, string mime_type, string encoding, string base_uri) {
+			IntPtr native_content = GLib.Marshaller.StringToPtrGStrdup (content);
+			IntPtr native_mime_type = GLib.Marshaller.StringToPtrGStrdup (mime_type);
+			IntPtr native_encoding = GLib.Marshaller.StringToPtrGStrdup (encoding);
+			IntPtr native_base_uri = GLib.Marshaller.StringToPtrGStrdup (base_uri);
+			webkit_web_view_load_string(Handle, native_content, native_mime_type, native_encoding, native_base_uri);
+			GLib.Marshaller.Free (native_content);
+			GLib.Marshaller.Free (native_mime_type);
+			GLib.Marshaller.Free (native_encoding);
+			GLib.Marshaller.Free (native_base_uri);
+		}
+
+		public void LoadUri(string uri) {
+			IntPtr native_uri = GLib.Marshaller.StringToPtrGStrdup (uri);
+			webkit_web_view_load_uri(Handle, native_uri);
+			GLib.Marshaller.Free (native_uri);
+		}
+
+		public uint MarkTextMatches(string str1ng, bool case_sensitive, uint limit) {
+			IntPtr native_str1ng = GLib.Marshaller.StringToPtrGStrdup (str1ng);
+			uint raw_ret = webkit_web_view_mark_text_matches(Handle, native_str1ng, case_sensitive, limit);
+			uint ret = raw_ret;
+			GLib.Marshaller.Free (native_str1ng);
+			return ret;
+		}
+
+		public void Open(string uri) {
+			IntPtr native_uri = GLib.Marshaller.StringToPtrGStrdup (uri);
+			webkit_web_view_open(Handle, native_uri);
+			GLib.Marshaller.Free (native_uri);
+		}
+
+		public void Reload() {
+			webkit_web_view_reload(Handle);
+		}
+
+		public void ReloadBypassCache() {
+			webkit_web_view_reload_bypass_cache(Handle);
+		}
+
+		public bool SearchText(string text, bool case_sensitive, bool forward, bool wrap) {
+			IntPtr native_text = GLib.Marshaller.StringToPtrGStrdup (text);
+			bool raw_ret = webkit_web_view_search_text(Handle, native_text, case_sensitive, forward, wrap);
+			bool ret = raw_ret;
+			GLib.Marshaller.Free (native_text);
+			return ret;
+		}
+
+		public void StopLoading() {
+			webkit_web_view_stop_loading(Handle);
+		}
+
+		public void UnmarkTextMatches() {
+			webkit_web_view_unmark_text_matches(Handle);
+		}
+
+		public void ZoomIn() {
+			webkit_web_view_zoom_in(Handle);
+		}
+
+		public void ZoomOut() {
+			webkit_web_view_zoom_out(Handle);
+		}
+
 		[GLib.Property ("title")]
 		public string Title {
 			get  {
