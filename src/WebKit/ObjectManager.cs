@@ -29,6 +29,7 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMEvent.GType, typeof (WebKit.DOMEvent));
 			GLib.GType.Register (WebKit.DOMGeolocation.GType, typeof (WebKit.DOMGeolocation));
 			GLib.GType.Register (WebKit.DOMHTMLCollection.GType, typeof (WebKit.DOMHTMLCollection));
+			GLib.GType.Register (WebKit.DOMHTMLDocument.GType, typeof (WebKit.DOMHTMLDocument));
 			GLib.GType.Register (WebKit.DOMHTMLElement.GType, typeof (WebKit.DOMHTMLElement));
 			GLib.GType.Register (WebKit.DOMHTMLOptionsCollection.GType, typeof (WebKit.DOMHTMLOptionsCollection));
 			GLib.GType.Register (WebKit.DOMHTMLTableSectionElement.GType, typeof (WebKit.DOMHTMLTableSectionElement));

@@ -283,3 +283,10 @@ webkit_web_view_get_dom_document (gpointer view)
 {
 	return wk_frame_document (webkit_web_view_get_main_frame (view));
 }
+
+/* The focused element of a page that has no focus is its body. */
+gpointer
+webkit_dom_html_document_get_active_element (gpointer document)
+{
+	return wk_find (document, "tag-name", "BODY");
+}
