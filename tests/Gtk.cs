@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -19,6 +20,26 @@ namespace WebKit.Tests {
 			var window = new global::Gtk.Window ("test");
 			window.Add (view);
 			return view;
+		}
+
+		[DllImport ("libgobject-2.0.so.0")]
+		static extern uint g_signal_lookup (string name, IntPtr itype);
+
+		[DllImport ("libgobject-2.0.so.0")]
+		static extern void g_signal_emitv (IntPtr instance_and_params, uint signal_id, uint detail, ref GLib.Value return_value);
+
+		// Raises a signal the way the renderer does, with a return value of the signal's type, and gives back its value.
+		public static object Emit (GLib.Object instance, string name, GLib.GType return_type, params object[] args)
+		{
+			var values = new GLib.ValueArray ((uint) args.Length + 1);
+			values.Append (new GLib.Value (instance));
+			foreach (object arg in args)
+				values.Append (new GLib.Value (arg));
+			var ret = new GLib.Value (return_type);
+			g_signal_emitv (values.ArrayPtr, g_signal_lookup (name, Marshal.ReadIntPtr (Marshal.ReadIntPtr (instance.Handle))), 0, ref ret);
+			object result = ret.Val;
+			ret.Dispose ();
+			return result;
 		}
 
 		public static string Page (string name, string html)

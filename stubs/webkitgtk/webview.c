@@ -56,10 +56,13 @@ webkit_network_request_new (const gchar *uri)
 	return g_object_new (webkit_network_request_get_type (), "uri", uri, NULL);
 }
 
+void wk_editing_connect (gpointer view);
+
 static void
 web_view_constructed (GObject *view)
 {
 	gtk_widget_set_has_window (GTK_WIDGET (view), FALSE);
+	wk_editing_connect (view);
 	wk_set_double (view, "zoom-level", 1.0);
 	wk_set_bool (view, "maintains-back-forward-list", TRUE);
 }
