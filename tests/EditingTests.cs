@@ -29,6 +29,15 @@ namespace WebKit.Tests {
 			Assert.Equal (WebViewViewMode.Floating, view.ViewMode);
 			Assert.True (view.FullContentZoom);
 			Assert.Equal ("ISO-8859-1", view.CustomEncoding);
+
+			var adjustment = new global::Gtk.Adjustment (5, 0, 100, 1, 10, 10);
+			view.Hadjustment = adjustment;
+			view.VscrollPolicy = global::Gtk.ScrollablePolicy.Natural;
+			view.WindowFeatures = view.WindowFeatures;
+			Assert.Same (adjustment, view.Hadjustment);
+			Assert.Equal (global::Gtk.ScrollablePolicy.Natural, view.VscrollPolicy);
+			Assert.Same (view.Inspector, view.WebInspector);
+			Assert.NotNull (view.WindowFeatures);
 		}
 
 		[Fact]

@@ -53,6 +53,25 @@ namespace WebKit.Tests {
 		}
 
 		[Fact]
+		public void TheListKeepsItsLimitAndClearsAllButTheCurrentItem ()
+		{
+			var view = ViewWithThreePages ();
+			var list = view.BackForwardList;
+			view.GoBack ();
+			Assert.Equal (1, list.BackLength);
+			Assert.Equal (1, list.ForwardLength);
+
+			list.Limit = 2;
+			list.AddItem (list.GetNthItem (-1));
+			Assert.Equal (2, list.BackLength + 1 + list.ForwardLength);
+			Assert.Equal ("Page one", list.CurrentItem.Title);
+
+			list.Clear ();
+			Assert.Equal (0, list.BackLength + list.ForwardLength);
+			Assert.Equal ("Page one", list.CurrentItem.Title);
+		}
+
+		[Fact]
 		public void NoItemsAreKeptWhenTheViewDoesNotMaintainTheList ()
 		{
 			var view = Gtk.NewView ();
