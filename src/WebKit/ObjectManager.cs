@@ -50,12 +50,15 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMValidityState.GType, typeof (WebKit.DOMValidityState));
 			GLib.GType.Register (WebKit.DOMWebKitNamedFlow.GType, typeof (WebKit.DOMWebKitNamedFlow));
 			GLib.GType.Register (WebKit.DOMWebKitPoint.GType, typeof (WebKit.DOMWebKitPoint));
+			GLib.GType.Register (WebKit.Download.GType, typeof (WebKit.Download));
 			GLib.GType.Register (WebKit.HitTestResult.GType, typeof (WebKit.HitTestResult));
 			GLib.GType.Register (WebKit.NetworkRequest.GType, typeof (WebKit.NetworkRequest));
 			GLib.GType.Register (WebKit.NetworkResponse.GType, typeof (WebKit.NetworkResponse));
 			GLib.GType.Register (WebKit.SecurityOrigin.GType, typeof (WebKit.SecurityOrigin));
 			GLib.GType.Register (WebKit.ViewportAttributes.GType, typeof (WebKit.ViewportAttributes));
 			GLib.GType.Register (WebKit.WebBackForwardList.GType, typeof (WebKit.WebBackForwardList));
+			GLib.GType.Register (WebKit.WebDataSource.GType, typeof (WebKit.WebDataSource));
+			GLib.GType.Register (WebKit.WebDatabase.GType, typeof (WebKit.WebDatabase));
 			GLib.GType.Register (WebKit.WebFrame.GType, typeof (WebKit.WebFrame));
 			GLib.GType.Register (WebKit.WebHistoryItem.GType, typeof (WebKit.WebHistoryItem));
 			GLib.GType.Register (WebKit.WebInspector.GType, typeof (WebKit.WebInspector));

@@ -24,6 +24,17 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_web_frame_get_data_source(IntPtr raw);
+
+		public WebKit.WebDataSource DataSource { 
+			get {
+				IntPtr raw_ret = webkit_web_frame_get_data_source(Handle);
+				WebKit.WebDataSource ret = GLib.Object.GetObject(raw_ret) as WebKit.WebDataSource;
+				return ret;
+			}
+		}
+
 		static WebFrame ()
 		{
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
