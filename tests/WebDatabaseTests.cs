@@ -19,6 +19,11 @@ namespace WebKit.Tests {
 		{
 			string file = new System.Uri (Gtk.Page ("notes.db", "0123456789")).LocalPath;
 			WebDatabase notes = new Database ("notes", file, 0), memory = new Database ("memory", null, 42);
+			var view = Gtk.NewView ();
+			object exceeded = null;
+			view.DatabaseQuotaExceeded += (o, a) => exceeded = a.Database;
+			GLib.Signal.Emit (view, "database-quota-exceeded", view.MainFrame, notes);
+			Assert.Same (notes, exceeded);
 
 			Assert.Equal ("notes", notes.Name);
 			Assert.Equal (file, notes.Filename);
