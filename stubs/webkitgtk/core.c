@@ -227,6 +227,17 @@ wk_obj (gpointer obj, const char *key, GType type)
 	return created;
 }
 
+gpointer
+wk_owned_obj (gpointer owner, const char *key, GType type, const char *back_key)
+{
+	gboolean created = wk_get (owner, key) == NULL;
+	gpointer o = wk_obj (owner, key, type);
+
+	if (created && o)
+		wk_set_ptr (o, back_key, owner);
+	return o;
+}
+
 /* Properties: each reads and writes the store under its own name. */
 
 static void

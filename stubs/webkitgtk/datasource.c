@@ -26,14 +26,7 @@ webkit_web_data_source_new_with_request (gpointer request)
 gpointer
 webkit_web_frame_get_data_source (gpointer frame)
 {
-	const GValue *stored = wk_get (frame, "data-source");
-	gpointer source;
-
-	if (stored)
-		return g_value_get_object (stored);
-	source = wk_obj (frame, "data-source", webkit_web_data_source_get_type ());
-	wk_set_ptr (source, "web-frame", frame);
-	return source;
+	return wk_owned_obj (frame, "data-source", webkit_web_data_source_get_type (), "web-frame");
 }
 
 WK_CSTR_GET (webkit_web_data_source_get_unreachable_uri, "unreachable-uri")

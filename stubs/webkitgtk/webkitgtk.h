@@ -84,6 +84,8 @@ void wk_set_ptr (gpointer obj, const char *key, gpointer value);
 /* An object value; one never set is created once, of the given type, and kept. */
 gpointer wk_obj (gpointer obj, const char *key, GType type);
 void wk_set_obj (gpointer obj, const char *key, gpointer value);
+/* The same, where the object created points back to its owner under back_key. */
+gpointer wk_owned_obj (gpointer owner, const char *key, GType type, const char *back_key);
 
 /* Signals, declared with WebKitGTK 1.x's parameter and return types. */
 guint wk_signal (gpointer klass, const char *name, GSignalFlags flags, GType return_type, guint n_params, ...);

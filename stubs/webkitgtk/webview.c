@@ -161,14 +161,7 @@ webkit_web_view_new (void)
 gpointer
 webkit_web_view_get_main_frame (gpointer view)
 {
-	const GValue *stored = wk_get (view, "main-frame");
-	gpointer frame;
-
-	if (stored)
-		return g_value_get_object (stored);
-	frame = wk_obj (view, "main-frame", webkit_web_frame_get_type ());
-	wk_set_ptr (frame, "web-view", view);
-	return frame;
+	return wk_owned_obj (view, "main-frame", webkit_web_frame_get_type (), "web-view");
 }
 
 gpointer
