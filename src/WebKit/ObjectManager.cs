@@ -20,6 +20,7 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMDOMApplicationCache.GType, typeof (WebKit.DOMDOMApplicationCache));
 			GLib.GType.Register (WebKit.DOMDOMMimeType.GType, typeof (WebKit.DOMDOMMimeType));
 			GLib.GType.Register (WebKit.DOMDOMMimeTypeArray.GType, typeof (WebKit.DOMDOMMimeTypeArray));
+			GLib.GType.Register (WebKit.DOMDOMSelection.GType, typeof (WebKit.DOMDOMSelection));
 			GLib.GType.Register (WebKit.DOMDOMSettableTokenList.GType, typeof (WebKit.DOMDOMSettableTokenList));
 			GLib.GType.Register (WebKit.DOMDOMTokenList.GType, typeof (WebKit.DOMDOMTokenList));
 			GLib.GType.Register (WebKit.DOMDOMWindowCSS.GType, typeof (WebKit.DOMDOMWindowCSS));
@@ -32,6 +33,7 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMHTMLDocument.GType, typeof (WebKit.DOMHTMLDocument));
 			GLib.GType.Register (WebKit.DOMHTMLElement.GType, typeof (WebKit.DOMHTMLElement));
 			GLib.GType.Register (WebKit.DOMHTMLOptionsCollection.GType, typeof (WebKit.DOMHTMLOptionsCollection));
+			GLib.GType.Register (WebKit.DOMHTMLStyleElement.GType, typeof (WebKit.DOMHTMLStyleElement));
 			GLib.GType.Register (WebKit.DOMHTMLTableSectionElement.GType, typeof (WebKit.DOMHTMLTableSectionElement));
 			GLib.GType.Register (WebKit.DOMHistory.GType, typeof (WebKit.DOMHistory));
 			GLib.GType.Register (WebKit.DOMMediaError.GType, typeof (WebKit.DOMMediaError));
@@ -44,12 +46,16 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMObject.GType, typeof (WebKit.DOMObject));
 			GLib.GType.Register (WebKit.DOMPerformanceTiming.GType, typeof (WebKit.DOMPerformanceTiming));
 			GLib.GType.Register (WebKit.DOMRange.GType, typeof (WebKit.DOMRange));
+			GLib.GType.Register (WebKit.DOMStyleMedia.GType, typeof (WebKit.DOMStyleMedia));
 			GLib.GType.Register (WebKit.DOMStyleSheet.GType, typeof (WebKit.DOMStyleSheet));
+			GLib.GType.Register (WebKit.DOMStyleSheetList.GType, typeof (WebKit.DOMStyleSheetList));
 			GLib.GType.Register (WebKit.DOMTextTrackCueList.GType, typeof (WebKit.DOMTextTrackCueList));
 			GLib.GType.Register (WebKit.DOMTimeRanges.GType, typeof (WebKit.DOMTimeRanges));
 			GLib.GType.Register (WebKit.DOMValidityState.GType, typeof (WebKit.DOMValidityState));
 			GLib.GType.Register (WebKit.DOMWebKitNamedFlow.GType, typeof (WebKit.DOMWebKitNamedFlow));
 			GLib.GType.Register (WebKit.DOMWebKitPoint.GType, typeof (WebKit.DOMWebKitPoint));
+			GLib.GType.Register (WebKit.DOMXPathNSResolver.GType, typeof (WebKit.DOMXPathNSResolver));
+			GLib.GType.Register (WebKit.DOMXPathResult.GType, typeof (WebKit.DOMXPathResult));
 			GLib.GType.Register (WebKit.HitTestResult.GType, typeof (WebKit.HitTestResult));
 			GLib.GType.Register (WebKit.NetworkRequest.GType, typeof (WebKit.NetworkRequest));
 			GLib.GType.Register (WebKit.NetworkResponse.GType, typeof (WebKit.NetworkResponse));

@@ -114,6 +114,8 @@ GType webkit_dom_storage_info_get_type (void);
 GType webkit_dom_text_track_get_type (void);
 GType webkit_dom_text_track_cue_get_type (void);
 
+void wk_event_target_init (gpointer iface, gpointer data);
+
 GType webkit_dom_event_target_get_type (void)
 {
 	static GType type;
@@ -124,7 +126,7 @@ GType webkit_dom_event_target_get_type (void)
 }
 
 /* Shared by the WebView and every DOM job */
-WK_TYPE (webkit_dom_css_rule, WebKitDOMCSSRule, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE (webkit_dom_css_rule, WebKitDOMCSSRule, webkit_dom_object_get_type (), "type:u", NULL)
 WK_TYPE (webkit_dom_css_rule_list, WebKitDOMCSSRuleList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_css_style_declaration, WebKitDOMCSSStyleDeclaration, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_css_style_sheet, WebKitDOMCSSStyleSheet, webkit_dom_style_sheet_get_type (), "", NULL)
@@ -139,7 +141,7 @@ WK_TYPE (webkit_dom_dom_window_css, WebKitDOMDOMWindowCSS, webkit_dom_object_get
 WK_TYPE (webkit_dom_document, WebKitDOMDocument, webkit_dom_node_get_type (), "", NULL)
 WK_TYPE (webkit_dom_document_fragment, WebKitDOMDocumentFragment, webkit_dom_node_get_type (), "", NULL)
 WK_TYPE (webkit_dom_element, WebKitDOMElement, webkit_dom_node_get_type (), "", NULL)
-WK_TYPE (webkit_dom_event, WebKitDOMEvent, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE (webkit_dom_event, WebKitDOMEvent, webkit_dom_object_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_geolocation, WebKitDOMGeolocation, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_html_collection, WebKitDOMHTMLCollection, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_html_element, WebKitDOMHTMLElement, webkit_dom_element_get_type (), "", NULL)
@@ -150,13 +152,15 @@ WK_TYPE (webkit_dom_media_error, WebKitDOMMediaError, webkit_dom_object_get_type
 WK_TYPE (webkit_dom_media_list, WebKitDOMMediaList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_media_query_list, WebKitDOMMediaQueryList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_memory_info, WebKitDOMMemoryInfo, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_node, WebKitDOMNode, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE_IFACE (webkit_dom_node, WebKitDOMNode, webkit_dom_object_get_type (), webkit_dom_event_target_get_type (), wk_event_target_init, "", NULL)
 WK_TYPE (webkit_dom_node_filter, WebKitDOMNodeFilter, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_node_list, WebKitDOMNodeList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_object, WebKitDOMObject, G_TYPE_OBJECT, "", NULL)
 WK_TYPE (webkit_dom_performance_timing, WebKitDOMPerformanceTiming, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_range, WebKitDOMRange, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_style_sheet, WebKitDOMStyleSheet, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE (webkit_dom_range, WebKitDOMRange, webkit_dom_object_get_type (),
+	 "collapsed:b common-ancestor-container:o:WebKitDOMNode start-container:o:WebKitDOMNode start-offset:L "
+	 "end-container:o:WebKitDOMNode end-offset:L", NULL)
+WK_TYPE (webkit_dom_style_sheet, WebKitDOMStyleSheet, webkit_dom_object_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_text_track_cue_list, WebKitDOMTextTrackCueList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_time_ranges, WebKitDOMTimeRanges, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_validity_state, WebKitDOMValidityState, webkit_dom_object_get_type (), "", NULL)
@@ -208,12 +212,13 @@ WK_TYPE (webkit_dom_shadow_root, WebKitDOMShadowRoot, webkit_dom_document_fragme
 WK_TYPE (webkit_dom_text, WebKitDOMText, webkit_dom_character_data_get_type (), "", NULL)
 
 /* Jobs 11-13: styles, ranges, selection, XPath, events */
-WK_TYPE (webkit_dom_dom_selection, WebKitDOMDOMSelection, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_html_style_element, WebKitDOMHTMLStyleElement, webkit_dom_html_element_get_type (), "", NULL)
-WK_TYPE (webkit_dom_style_media, WebKitDOMStyleMedia, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE (webkit_dom_dom_selection, WebKitDOMDOMSelection, webkit_dom_object_get_type (), "type:s", NULL)
+WK_TYPE (webkit_dom_html_style_element, WebKitDOMHTMLStyleElement, webkit_dom_html_element_get_type (), "type:s", NULL)
+WK_TYPE (webkit_dom_style_media, WebKitDOMStyleMedia, webkit_dom_object_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_style_sheet_list, WebKitDOMStyleSheetList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_xpath_ns_resolver, WebKitDOMXPathNSResolver, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_xpath_result, WebKitDOMXPathResult, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE (webkit_dom_xpath_result, WebKitDOMXPathResult, webkit_dom_object_get_type (),
+	 "boolean-value:b number-value:d single-node-value:o:WebKitDOMNode snapshot-length:U string-value:s", NULL)
 
 /* Jobs 14-15: window, browser objects, media, files, token lists */
 WK_TYPE (webkit_dom_bar_info, WebKitDOMBarInfo, webkit_dom_object_get_type (), "", NULL)
@@ -224,7 +229,7 @@ WK_TYPE (webkit_dom_dom_plugin_array, WebKitDOMDOMPluginArray, webkit_dom_object
 WK_TYPE (webkit_dom_dom_security_policy, WebKitDOMDOMSecurityPolicy, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_dom_string_list, WebKitDOMDOMStringList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_dom_string_map, WebKitDOMDOMStringMap, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_dom_window, WebKitDOMDOMWindow, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE_IFACE (webkit_dom_dom_window, WebKitDOMDOMWindow, webkit_dom_object_get_type (), webkit_dom_event_target_get_type (), wk_event_target_init, "", NULL)
 WK_TYPE (webkit_dom_file, WebKitDOMFile, webkit_dom_blob_get_type (), "", NULL)
 WK_TYPE (webkit_dom_file_list, WebKitDOMFileList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_gamepad, WebKitDOMGamepad, webkit_dom_object_get_type (), "", NULL)
@@ -232,12 +237,12 @@ WK_TYPE (webkit_dom_gamepad_list, WebKitDOMGamepadList, webkit_dom_object_get_ty
 WK_TYPE (webkit_dom_html_audio_element, WebKitDOMHTMLAudioElement, webkit_dom_html_media_element_get_type (), "", NULL)
 WK_TYPE (webkit_dom_html_media_element, WebKitDOMHTMLMediaElement, webkit_dom_html_element_get_type (), "", NULL)
 WK_TYPE (webkit_dom_navigator, WebKitDOMNavigator, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_performance, WebKitDOMPerformance, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE_IFACE (webkit_dom_performance, WebKitDOMPerformance, webkit_dom_object_get_type (), webkit_dom_event_target_get_type (), wk_event_target_init, "", NULL)
 WK_TYPE (webkit_dom_performance_entry, WebKitDOMPerformanceEntry, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_performance_entry_list, WebKitDOMPerformanceEntryList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_performance_navigation, WebKitDOMPerformanceNavigation, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_screen, WebKitDOMScreen, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_storage, WebKitDOMStorage, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_storage_info, WebKitDOMStorageInfo, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_text_track, WebKitDOMTextTrack, webkit_dom_object_get_type (), "", NULL)
-WK_TYPE (webkit_dom_text_track_cue, WebKitDOMTextTrackCue, webkit_dom_object_get_type (), "", NULL)
+WK_TYPE_IFACE (webkit_dom_text_track, WebKitDOMTextTrack, webkit_dom_object_get_type (), webkit_dom_event_target_get_type (), wk_event_target_init, "", NULL)
+WK_TYPE_IFACE (webkit_dom_text_track_cue, WebKitDOMTextTrackCue, webkit_dom_object_get_type (), webkit_dom_event_target_get_type (), wk_event_target_init, "", NULL)
