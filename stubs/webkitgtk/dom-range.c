@@ -351,8 +351,8 @@ webkit_dom_range_get_text (gpointer self)
 	return webkit_dom_range_to_string (self, NULL);
 }
 
-/* Contents: the children of the common container between the boundaries (the whole of those fully inside),
- * or the characters of a text container. */
+/* Contents: the characters of a text container; or the children of the common container that lie wholly
+ * between the boundaries, with the cut parts of text nodes at either end. */
 static gpointer
 node_clone (gpointer node)
 {
@@ -383,42 +383,55 @@ fragment_new (gpointer self)
 	return keep (self, "fragment", fragment);
 }
 
+static gboolean
+is_text (gpointer node)
+{
+	return wk_int (node, "node-type") == 3 || wk_int (node, "node-type") == 4;
+}
+
+/* The characters from..to of a text node: copied into the fragment, removed from the node, or both. */
+static void
+cut_text (gpointer node, glong from, glong to, gpointer fragment, gboolean remove)
+{
+	const char *data = wk_str (node, "data") ? wk_str (node, "data") : "";
+	const char *a = g_utf8_offset_to_pointer (data, from), *b = g_utf8_offset_to_pointer (data, to);
+	char *cut = g_strndup (a, b - a), *rest = g_strdup_printf ("%.*s%s", (int) (a - data), data, b);
+
+	if (fragment) {
+		gpointer text = wk_text_new (wk_ptr (node, "owner-document"), cut);
+
+		wk_insert (fragment, text, NULL);
+		g_object_unref (text);
+	}
+	if (remove)
+		wk_set_str (node, "data", rest);
+	g_free (cut);
+	g_free (rest);
+}
+
 static gpointer
 contents (gpointer self, gboolean take, gboolean remove, GError **error)
 {
 	gpointer fragment = take ? fragment_new (self) : NULL, container = wk_obj (self, "common-ancestor-container", webkit_dom_node_get_type ());
+	gpointer start = wk_ptr (self, "start"), end = wk_ptr (self, "end");
 	glong from, to;
 
-	if (!alive (self, error) || !wk_ptr (self, "start"))
+	if (!alive (self, error) || !start)
 		return fragment;
-	if (wk_int (container, "node-type") == 3 || wk_int (container, "node-type") == 4) {
-		const char *data = wk_str (container, "data") ? wk_str (container, "data") : "";
-		const char *a = g_utf8_offset_to_pointer (data, wk_int (self, "start-offset"));
-		const char *b = g_utf8_offset_to_pointer (data, wk_int (self, "end-offset"));
-		char *cut = g_strndup (a, b - a), *rest = g_strconcat ("", NULL);
-
-		if (fragment) {
-			gpointer text = wk_text_new (wk_ptr (container, "owner-document"), cut);
-
-			wk_insert (fragment, text, NULL);
-			g_object_unref (text);
-		}
-		if (remove) {
-			g_free (rest);
-			rest = g_strdup_printf ("%.*s%s", (int) (a - data), data, b);
-			wk_set_str (container, "data", rest);
-		}
-		g_free (cut);
-		g_free (rest);
-		webkit_dom_range_collapse (self, TRUE, NULL);
+	if (is_text (container)) {
+		cut_text (container, wk_int (self, "start-offset"), wk_int (self, "end-offset"), fragment, remove);
+		if (remove)
+			webkit_dom_range_collapse (self, TRUE, NULL);
 		return fragment;
 	}
-	from = wk_ptr (self, "start") == container ? wk_int (self, "start-offset") : 0;
-	to = wk_ptr (self, "end") == container ? wk_int (self, "end-offset") : 0;
-	for (gpointer c = wk_ptr (self, "start"); c != container; c = parent_of (c))
+	from = start == container ? wk_int (self, "start-offset") : 0;
+	to = end == container ? wk_int (self, "end-offset") : 0;
+	for (gpointer c = start; c != container; c = parent_of (c))
 		from = index_of (c) + 1;
-	for (gpointer c = wk_ptr (self, "end"); c != container; c = parent_of (c))
+	for (gpointer c = end; c != container; c = parent_of (c))
 		to = index_of (c);
+	if (start != container && is_text (start))
+		cut_text (start, wk_int (self, "start-offset"), node_length (start), fragment, remove);
 	for (glong i = from; i < to; i++) {
 		gpointer child = g_ptr_array_index (wk_children (container), remove ? from : i);
 
@@ -432,6 +445,8 @@ contents (gpointer self, gboolean take, gboolean remove, GError **error)
 		} else
 			wk_remove (container, child);
 	}
+	if (end != container && is_text (end))
+		cut_text (end, 0, wk_int (self, "end-offset"), fragment, remove);
 	if (remove) {
 		set_point (self, "start", container, from);
 		set_point (self, "end", container, from);
