@@ -482,10 +482,14 @@ webkit_dom_range_insert_node (gpointer self, gpointer node, GError **error)
 
 	if (!alive (self, error))
 		return;
-	if (!node || !container)
-		return (void) dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node or no boundary");
-	if (contains (node, container))
-		return (void) dom_error (error, 3, "HierarchyRequestError", "the node contains the range");
+	if (!node || !container) {
+		dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node or no boundary");
+		return;
+	}
+	if (contains (node, container)) {
+		dom_error (error, 3, "HierarchyRequestError", "the node contains the range");
+		return;
+	}
 	if (wk_int (container, "node-type") == 3 && parent_of (container)) {
 		const char *data = wk_str (container, "data") ? wk_str (container, "data") : "";
 		char *head = g_strndup (data, g_utf8_offset_to_pointer (data, offset) - data);
@@ -510,8 +514,10 @@ webkit_dom_range_surround_contents (gpointer self, gpointer parent, GError **err
 {
 	gpointer fragment;
 
-	if (!parent)
-		return (void) dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+	if (!parent) {
+		dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+		return;
+	}
 	fragment = webkit_dom_range_extract_contents (self, error);
 	if (!fragment)
 		return;
