@@ -181,12 +181,12 @@ parse_attributes (gpointer element, const char *p)
 	return *p ? p + 1 : p;
 }
 
-static void
-parse (gpointer document, const char *p)
+void
+wk_parse (gpointer document, gpointer parent, const char *p)
 {
 	GPtrArray *open = g_ptr_array_new ();
 
-	g_ptr_array_add (open, document);
+	g_ptr_array_add (open, parent);
 	while (*p) {
 		gpointer current = g_ptr_array_index (open, open->len - 1);
 		const char *start = p;
@@ -272,7 +272,7 @@ wk_frame_document (gpointer frame)
 	document = node_new (webkit_dom_html_document_get_type (), NULL, DOCUMENT_NODE, "#document");
 	wk_set_ptr (document, "owner-document", NULL);
 	wk_set_ptr (document, "web-frame", frame);
-	parse (document, wk_str (frame, "content") ? wk_str (frame, "content") : "");
+	wk_parse (document, document, wk_str (frame, "content") ? wk_str (frame, "content") : "");
 	wk_set_obj (frame, "dom-document", document);
 	g_object_unref (document);
 	return document;

@@ -116,6 +116,7 @@ gpointer wk_element_new (gpointer document, const char *tag);	/* of the WebKit t
 gpointer wk_text_new (gpointer document, const char *data);
 gpointer wk_find (gpointer node, const char *key, const char *value);	/* first descendant whose key is value */
 char *wk_text_content (gpointer node);
+void wk_parse (gpointer document, gpointer parent, const char *html);	/* appends the nodes of html to parent */
 /* The document of the page loaded in a frame, parsed from its content once per load. */
 gpointer wk_frame_document (gpointer frame);
 

@@ -278,7 +278,8 @@ webkit_web_view_load_html_string (gpointer view, const gchar *content, const gch
 void
 webkit_web_view_load_uri (gpointer view, const gchar *uri)
 {
-	GFile *file = g_file_new_for_uri (uri);
+	char *location = g_strndup (uri, strcspn (uri, "?#"));	/* a file: URI's query and fragment are not in its path */
+	GFile *file = g_file_new_for_uri (location);
 	GError *error = NULL;
 	char *content = NULL;
 
@@ -289,6 +290,7 @@ webkit_web_view_load_uri (gpointer view, const gchar *uri)
 	load (view, uri, content, "text/html", NULL, error);
 	g_clear_error (&error);
 	g_free (content);
+	g_free (location);
 	g_object_unref (file);
 }
 

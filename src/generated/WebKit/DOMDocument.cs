@@ -32,6 +32,19 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_document_create_element(IntPtr raw, IntPtr tagName, out IntPtr error);
+
+		public WebKit.DOMElement CreateElement(string tagName) {
+			IntPtr native_tagName = GLib.Marshaller.StringToPtrGStrdup (tagName);
+			IntPtr error = IntPtr.Zero;
+			IntPtr raw_ret = webkit_dom_document_create_element(Handle, native_tagName, out error);
+			WebKit.DOMElement ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMElement;
+			GLib.Marshaller.Free (native_tagName);
+			if (error != IntPtr.Zero) throw new GLib.GException (error);
+			return ret;
+		}
+
 		#endregion
 	}
 }

@@ -32,6 +32,18 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_element_get_attributes(IntPtr raw);
+
+		[GLib.Property ("attributes")]
+		public WebKit.DOMNamedNodeMap Attributes {
+			get {
+				IntPtr raw_ret = webkit_dom_element_get_attributes(Handle);
+				WebKit.DOMNamedNodeMap ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMNamedNodeMap;
+				return ret;
+			}
+		}
+
 		#endregion
 	}
 }

@@ -32,6 +32,18 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_node_get_child_nodes(IntPtr raw);
+
+		[GLib.Property ("child-nodes")]
+		public WebKit.DOMNodeList ChildNodes {
+			get {
+				IntPtr raw_ret = webkit_dom_node_get_child_nodes(Handle);
+				WebKit.DOMNodeList ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMNodeList;
+				return ret;
+			}
+		}
+
 		#endregion
 	}
 }
