@@ -10,7 +10,7 @@ GType webkit_dom_dom_window_get_type (void);
 GType webkit_dom_html_collection_get_type (void);
 GType webkit_dom_node_list_get_type (void);
 
-static GQuark store_quark;
+static GQuark store_quark;	/* core.c keeps each object's store under this quark */
 
 /* Attributes */
 
@@ -458,38 +458,49 @@ webkit_dom_html_element_set_outer_text (gpointer el, const gchar *value, GError 
 	g_object_unref (fragment);
 }
 
-/* Inserts what fragment holds at where: beforebegin, afterbegin, beforeend or afterend. */
-static gboolean
-insert_adjacent (gpointer el, const char *where, gpointer fragment, GError **error)
+/* The parent and the next sibling of a node inserted at where: beforebegin, afterbegin, beforeend or afterend.
+ * NULL where there is no such place (no parent element) or where is none of those. */
+static gpointer
+adjacent (gpointer el, const char *where, gpointer *before, GError **error)
 {
 	gpointer parent = wk_ptr (el, "parent-node");
 	GPtrArray *children = wk_children (el);
 
+	*before = NULL;
 	if (!g_ascii_strcasecmp (where, "beforebegin") || !g_ascii_strcasecmp (where, "afterend")) {
 		if (!parent || wk_int (parent, "node-type") == WK_DOCUMENT_NODE)
-			return FALSE;
-		insert_all (parent, fragment, g_ascii_strcasecmp (where, "afterend") ? el : next_sibling (el));
-	} else if (!g_ascii_strcasecmp (where, "afterbegin"))
-		insert_all (el, fragment, children->len ? g_ptr_array_index (children, 0) : NULL);
-	else if (!g_ascii_strcasecmp (where, "beforeend"))
-		insert_all (el, fragment, NULL);
-	else
-		return wk_dom_error (error, "SyntaxError", "where must be beforebegin, afterbegin, beforeend or afterend");
-	return TRUE;
+			return NULL;
+		*before = g_ascii_strcasecmp (where, "afterend") ? el : next_sibling (el);
+		return parent;
+	}
+	if (!g_ascii_strcasecmp (where, "afterbegin")) {
+		*before = children->len ? g_ptr_array_index (children, 0) : NULL;
+		return el;
+	}
+	if (!g_ascii_strcasecmp (where, "beforeend"))
+		return el;
+	wk_dom_error (error, "SyntaxError", "where must be beforebegin, afterbegin, beforeend or afterend");
+	return NULL;
+}
+
+static void
+insert_adjacent (gpointer el, const char *where, gpointer fragment, GError **error)
+{
+	gpointer before, parent = adjacent (el, where, &before, error);
+
+	if (parent)
+		insert_all (parent, fragment, before);
 }
 
 gpointer
 webkit_dom_html_element_insert_adjacent_element (gpointer el, const gchar *where, gpointer element, GError **error)
 {
-	gpointer fragment = fragment_of (el, NULL);
-	gboolean inserted;
+	gpointer before, parent = adjacent (el, where, &before, error);
 
-	wk_insert (fragment, element, NULL);
-	inserted = insert_adjacent (el, where, fragment, error);
-	if (!inserted)
-		wk_remove (fragment, element);
-	g_object_unref (fragment);
-	return inserted ? element : NULL;
+	if (!parent)
+		return NULL;
+	wk_insert (parent, element, before);
+	return element;
 }
 
 void
@@ -832,14 +843,16 @@ ATTR_NUM (webkit_dom_htmlli_element, value, glong, "value")
 gpointer
 webkit_dom_document_create_element (gpointer doc, const gchar *tag, GError **error)
 {
+	gboolean valid = *tag != '\0';
 	gpointer el;
 	char *key;
 
 	for (const char *p = tag; *p; p++)
-		if (!g_ascii_isalnum (*p) && !(p > tag && (*p == '-' || *p == '_')))
-			return wk_dom_error (error, "InvalidCharacterError", "the tag name is not a name"), NULL;
-	if (!*tag)
-		return wk_dom_error (error, "InvalidCharacterError", "the tag name is empty"), NULL;
+		valid &= g_ascii_isalnum (*p) || (p > tag && (*p == '-' || *p == '_'));
+	if (!valid) {
+		wk_dom_error (error, "InvalidCharacterError", "the tag name is not a name");
+		return NULL;
+	}
 	el = wk_element_new (doc, tag);
 	key = g_strdup_printf ("created-%p", el);
 	wk_set_obj (doc, key, el);
