@@ -32,6 +32,15 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_html_collection_item(IntPtr raw, UIntPtr index);
+
+		public WebKit.DOMNode Item(ulong index) {
+			IntPtr raw_ret = webkit_dom_html_collection_item(Handle, new UIntPtr (index));
+			WebKit.DOMNode ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMNode;
+			return ret;
+		}
+
 		#endregion
 	}
 }

@@ -1,0 +1,59 @@
+/* Stand-in for the WebKitGTK 1.x renderer library (libwebkitgtk-3.0): the few document and element functions by
+ * which a program reaches the window, the media elements and the token lists of a loaded page (an element's
+ * children, an iframe's content window, an element's itemprop tokens). See README.md. */
+#include "webkitgtk.h"
+
+GType webkit_dom_dom_settable_token_list_get_type (void);
+GType webkit_dom_html_collection_get_type (void);
+GType webkit_dom_html_document_get_type (void);
+gpointer wk_document_window (gpointer document);
+
+/* The children collection of an element: its element children, read when asked. */
+gpointer
+webkit_dom_html_element_get_children (gpointer self)
+{
+	gpointer children = wk_obj (self, "children", webkit_dom_html_collection_get_type ());
+
+	wk_set_ptr (children, "owner", self);
+	return children;
+}
+
+gpointer
+webkit_dom_html_collection_item (gpointer self, gulong index)
+{
+	GPtrArray *nodes = wk_ptr (self, "owner") ? wk_children (wk_ptr (self, "owner")) : NULL;
+
+	for (guint i = 0; nodes && i < nodes->len; i++)
+		if (wk_int (g_ptr_array_index (nodes, i), "node-type") == 1 && index-- == 0)
+			return g_ptr_array_index (nodes, i);
+	return NULL;
+}
+
+/* An iframe's window: the window of its content document, whose parent is the window of the iframe's page. */
+gpointer
+webkit_dom_html_iframe_element_get_content_window (gpointer self)
+{
+	gboolean created = !wk_get (self, "content-document");
+	gpointer document = wk_obj (self, "content-document", webkit_dom_html_document_get_type ());
+	gpointer window = wk_document_window (document);
+
+	if (created) {
+		wk_set_int (document, "node-type", 9);
+		wk_set_str (document, "node-name", "#document");
+		wk_set_ptr (window, "frame-element", self);
+		if (wk_ptr (self, "owner-document"))
+			wk_set_ptr (window, "parent", wk_document_window (wk_ptr (self, "owner-document")));
+	}
+	return window;
+}
+
+/* The itemprop tokens of an element, read from and written to its attribute. */
+gpointer
+webkit_dom_html_element_get_item_prop (gpointer self)
+{
+	gpointer list = wk_obj (self, "item-prop", webkit_dom_dom_settable_token_list_get_type ());
+
+	wk_set_ptr (list, "owner", self);
+	wk_set_str (list, "attribute", "itemprop");
+	return list;
+}
