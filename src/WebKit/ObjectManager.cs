@@ -25,10 +25,14 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMDOMApplicationCache.GType, typeof (WebKit.DOMDOMApplicationCache));
 			GLib.GType.Register (WebKit.DOMDOMMimeType.GType, typeof (WebKit.DOMDOMMimeType));
 			GLib.GType.Register (WebKit.DOMDOMMimeTypeArray.GType, typeof (WebKit.DOMDOMMimeTypeArray));
+			GLib.GType.Register (WebKit.DOMDOMNamedFlowCollection.GType, typeof (WebKit.DOMDOMNamedFlowCollection));
 			GLib.GType.Register (WebKit.DOMDOMPlugin.GType, typeof (WebKit.DOMDOMPlugin));
 			GLib.GType.Register (WebKit.DOMDOMPluginArray.GType, typeof (WebKit.DOMDOMPluginArray));
+			GLib.GType.Register (WebKit.DOMDOMSecurityPolicy.GType, typeof (WebKit.DOMDOMSecurityPolicy));
 			GLib.GType.Register (WebKit.DOMDOMSelection.GType, typeof (WebKit.DOMDOMSelection));
 			GLib.GType.Register (WebKit.DOMDOMSettableTokenList.GType, typeof (WebKit.DOMDOMSettableTokenList));
+			GLib.GType.Register (WebKit.DOMDOMStringList.GType, typeof (WebKit.DOMDOMStringList));
+			GLib.GType.Register (WebKit.DOMDOMStringMap.GType, typeof (WebKit.DOMDOMStringMap));
 			GLib.GType.Register (WebKit.DOMDOMTokenList.GType, typeof (WebKit.DOMDOMTokenList));
 			GLib.GType.Register (WebKit.DOMDOMWindow.GType, typeof (WebKit.DOMDOMWindow));
 			GLib.GType.Register (WebKit.DOMDOMWindowCSS.GType, typeof (WebKit.DOMDOMWindowCSS));
@@ -45,6 +49,7 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMGeolocation.GType, typeof (WebKit.DOMGeolocation));
 			GLib.GType.Register (WebKit.DOMHTMLAppletElement.GType, typeof (WebKit.DOMHTMLAppletElement));
 			GLib.GType.Register (WebKit.DOMHTMLAreaElement.GType, typeof (WebKit.DOMHTMLAreaElement));
+			GLib.GType.Register (WebKit.DOMHTMLAudioElement.GType, typeof (WebKit.DOMHTMLAudioElement));
 			GLib.GType.Register (WebKit.DOMHTMLBRElement.GType, typeof (WebKit.DOMHTMLBRElement));
 			GLib.GType.Register (WebKit.DOMHTMLBaseElement.GType, typeof (WebKit.DOMHTMLBaseElement));
 			GLib.GType.Register (WebKit.DOMHTMLBaseFontElement.GType, typeof (WebKit.DOMHTMLBaseFontElement));
@@ -68,6 +73,7 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMHTMLLIElement.GType, typeof (WebKit.DOMHTMLLIElement));
 			GLib.GType.Register (WebKit.DOMHTMLLabelElement.GType, typeof (WebKit.DOMHTMLLabelElement));
 			GLib.GType.Register (WebKit.DOMHTMLLegendElement.GType, typeof (WebKit.DOMHTMLLegendElement));
+			GLib.GType.Register (WebKit.DOMHTMLMediaElement.GType, typeof (WebKit.DOMHTMLMediaElement));
 			GLib.GType.Register (WebKit.DOMHTMLMenuElement.GType, typeof (WebKit.DOMHTMLMenuElement));
 			GLib.GType.Register (WebKit.DOMHTMLObjectElement.GType, typeof (WebKit.DOMHTMLObjectElement));
 			GLib.GType.Register (WebKit.DOMHTMLOptGroupElement.GType, typeof (WebKit.DOMHTMLOptGroupElement));
@@ -94,6 +100,8 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMNodeList.GType, typeof (WebKit.DOMNodeList));
 			GLib.GType.Register (WebKit.DOMObject.GType, typeof (WebKit.DOMObject));
 			GLib.GType.Register (WebKit.DOMPerformance.GType, typeof (WebKit.DOMPerformance));
+			GLib.GType.Register (WebKit.DOMPerformanceEntry.GType, typeof (WebKit.DOMPerformanceEntry));
+			GLib.GType.Register (WebKit.DOMPerformanceEntryList.GType, typeof (WebKit.DOMPerformanceEntryList));
 			GLib.GType.Register (WebKit.DOMPerformanceNavigation.GType, typeof (WebKit.DOMPerformanceNavigation));
 			GLib.GType.Register (WebKit.DOMPerformanceTiming.GType, typeof (WebKit.DOMPerformanceTiming));
 			GLib.GType.Register (WebKit.DOMRange.GType, typeof (WebKit.DOMRange));
@@ -105,6 +113,8 @@ namespace GtkSharp.WebkitgtkSharp {
 			GLib.GType.Register (WebKit.DOMStyleSheet.GType, typeof (WebKit.DOMStyleSheet));
 			GLib.GType.Register (WebKit.DOMStyleSheetList.GType, typeof (WebKit.DOMStyleSheetList));
 			GLib.GType.Register (WebKit.DOMText.GType, typeof (WebKit.DOMText));
+			GLib.GType.Register (WebKit.DOMTextTrack.GType, typeof (WebKit.DOMTextTrack));
+			GLib.GType.Register (WebKit.DOMTextTrackCue.GType, typeof (WebKit.DOMTextTrackCue));
 			GLib.GType.Register (WebKit.DOMTextTrackCueList.GType, typeof (WebKit.DOMTextTrackCueList));
 			GLib.GType.Register (WebKit.DOMTimeRanges.GType, typeof (WebKit.DOMTimeRanges));
 			GLib.GType.Register (WebKit.DOMValidityState.GType, typeof (WebKit.DOMValidityState));

@@ -3070,9 +3070,6 @@ namespace WebKit {
 			}
 		}
 
-		[DllImport("libgobject-2.0-0.dll", CallingConvention = CallingConvention.Cdecl)]
-		static extern void g_signal_chain_from_overridden (IntPtr args, ref GLib.Value retval);
-
 		[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
 		delegate bool ContextMenuNativeDelegate (IntPtr inst, IntPtr default_menu, IntPtr hit_test_result, bool triggered_with_keyboard);
 

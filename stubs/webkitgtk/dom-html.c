@@ -524,7 +524,6 @@ webkit_dom_html_element_insert_adjacent_text (gpointer el, const gchar *where, c
 /* A click's effects run in event handlers and the renderer. */
 void webkit_dom_html_element_click (gpointer el) { }
 
-WK_OBJ_GET (webkit_dom_html_element_get_item_prop, "item-prop", webkit_dom_dom_settable_token_list_get_type ())
 WK_OBJ_GET (webkit_dom_html_element_get_item_ref, "item-ref", webkit_dom_dom_settable_token_list_get_type ())
 WK_OBJ_GET (webkit_dom_html_element_get_item_type, "item-type", webkit_dom_dom_settable_token_list_get_type ())
 
@@ -765,7 +764,6 @@ WK_STR (webkit_dom_html_heading_element, align, "align")
 WK_STR (webkit_dom_html_html_element, manifest, "manifest")
 WK_STR (webkit_dom_html_html_element, version, "version")
 WK_STR (webkit_dom_html_iframe_element, align, "align")
-WK_OBJ_GET (webkit_dom_html_iframe_element_get_content_window, "contentwindow", webkit_dom_dom_window_get_type ())
 WK_STR (webkit_dom_html_iframe_element, frame_border, "frameborder")
 WK_STR (webkit_dom_html_iframe_element, height, "height")
 WK_STR (webkit_dom_html_iframe_element, long_desc, "longdesc")
