@@ -63,6 +63,14 @@ put (gpointer obj, const char *key, const GValue *value, gboolean notify)
 	g_free (name);
 }
 
+GList *
+wk_keys (gpointer obj)
+{
+	GHashTable *store = store_of (obj, FALSE);
+
+	return store ? g_hash_table_get_keys (store) : NULL;
+}
+
 void
 wk_put (gpointer obj, const char *key, const GValue *value)
 {

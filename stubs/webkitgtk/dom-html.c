@@ -10,7 +10,6 @@ GType webkit_dom_dom_window_get_type (void);
 GType webkit_dom_html_collection_get_type (void);
 GType webkit_dom_node_list_get_type (void);
 
-static GQuark store_quark;	/* core.c keeps each object's store under this quark */
 
 /* Attributes */
 
@@ -60,19 +59,12 @@ GPtrArray *
 wk_attr_names (gpointer el)
 {
 	GPtrArray *names = g_ptr_array_new ();
-	GHashTable *store;
-	GHashTableIter iter;
-	gpointer key, value;
+	GList *keys = wk_int (el, "node-type") == WK_ELEMENT_NODE ? wk_keys (el) : NULL;
 
-	if (!store_quark)
-		store_quark = g_quark_from_static_string ("webkit-standin-store");
-	store = g_object_get_qdata (el, store_quark);
-	if (store && wk_int (el, "node-type") == WK_ELEMENT_NODE) {
-		g_hash_table_iter_init (&iter, store);
-		while (g_hash_table_iter_next (&iter, &key, &value))
-			if (!strchr (key, '-') && G_VALUE_HOLDS_STRING (value) && g_value_get_string (value))
-				g_ptr_array_add (names, key);
-	}
+	for (GList *key = keys; key; key = key->next)
+		if (!strchr (key->data, '-') && wk_str (el, key->data))
+			g_ptr_array_add (names, key->data);
+	g_list_free (keys);
 	g_ptr_array_sort (names, compare_names);
 	return names;
 }

@@ -68,6 +68,7 @@ void wk_implement (GType type, GType iface, GInterfaceInitFunc init);
 /* The one value store: each object keeps its values by property name. */
 const GValue *wk_get (gpointer obj, const char *key);
 void wk_put (gpointer obj, const char *key, const GValue *value);
+GList *wk_keys (gpointer obj);	/* the keys of the values kept, in no order; free the list only */
 void wk_notify (gpointer obj, const char *key);
 
 const char *wk_str (gpointer obj, const char *key);	/* kept by the store */
