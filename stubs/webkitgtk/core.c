@@ -246,6 +246,13 @@ wk_owned_obj (gpointer owner, const char *key, GType type, const char *back_key)
 	return o;
 }
 
+gboolean
+wk_dom_error (GError **error, const char *name, const char *message)
+{
+	g_set_error (error, g_quark_from_static_string ("webkit-dom-exception"), 0, "%s: %s", name, message);
+	return FALSE;
+}
+
 /* Properties: each reads and writes the store under its own name. */
 
 static void

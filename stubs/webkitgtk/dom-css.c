@@ -11,14 +11,6 @@ GType webkit_dom_media_list_get_type (void);
 GType webkit_dom_node_get_type (void);
 GType webkit_dom_style_sheet_get_type (void);
 
-enum { INDEX_SIZE_ERR = 1, SYNTAX_ERR = 12 };
-
-static void
-dom_error (GError **error, int code, const char *name, const char *what)
-{
-	g_set_error (error, g_quark_from_static_string ("webkit-dom-exception"), code, "%s: %s", name, what);
-}
-
 /* Style declarations: an array of { name, value, priority } string vectors, in the order they were set. */
 
 static GPtrArray *
@@ -278,7 +270,7 @@ webkit_dom_css_style_sheet_insert_rule (gpointer self, const char *text, gulong 
 	int type = 1;
 
 	if (index > rules->len) {
-		dom_error (error, INDEX_SIZE_ERR, "IndexSizeError", "the index is past the end of the rule list");
+		wk_dom_error (error, "IndexSizeError", "the index is past the end of the rule list");
 		g_free (rule);
 		return 0;
 	}
@@ -286,7 +278,7 @@ webkit_dom_css_style_sheet_insert_rule (gpointer self, const char *text, gulong 
 		if (g_str_has_prefix (rule, at_rules[i]))
 			type = i + 2;
 	if (!*rule || (type == 1 && (*rule == '@' || !strchr (rule, '{') || rule[strlen (rule) - 1] != '}'))) {
-		dom_error (error, SYNTAX_ERR, "SyntaxError", "the rule can't be parsed");
+		wk_dom_error (error, "SyntaxError", "the rule can't be parsed");
 		g_free (rule);
 		return 0;
 	}
@@ -305,7 +297,7 @@ webkit_dom_css_style_sheet_delete_rule (gpointer self, gulong index, GError **er
 	GPtrArray *rules = rule_array (webkit_dom_css_style_sheet_get_css_rules (self));
 
 	if (index >= rules->len) {
-		dom_error (error, INDEX_SIZE_ERR, "IndexSizeError", "no rule at the index");
+		wk_dom_error (error, "IndexSizeError", "no rule at the index");
 		return;
 	}
 	wk_set_ptr (g_ptr_array_index (rules, index), "parent-style-sheet", NULL);

@@ -5,7 +5,7 @@
 
 GType webkit_dom_event_target_get_type (void);
 
-enum { NONE = 0, AT_TARGET = 2, INVALID_STATE_ERR = 11 };
+enum { NONE = 0, AT_TARGET = 2 };
 
 void
 webkit_dom_event_init_event (gpointer self, const char *type, gboolean bubbles, gboolean cancelable)
@@ -104,8 +104,7 @@ webkit_dom_event_target_dispatch_event (gpointer target, gpointer event, GError 
 	WebKitDOMEventTargetIface *iface = g_type_interface_peek (G_OBJECT_GET_CLASS (target), webkit_dom_event_target_get_type ());
 
 	if (!event || !wk_str (event, "type") || !*wk_str (event, "type") || wk_int (event, "event-phase") != NONE) {
-		g_set_error (error, g_quark_from_static_string ("webkit-dom-exception"), INVALID_STATE_ERR,
-			     "InvalidStateError: the event is not initialised or is being dispatched");
+		wk_dom_error (error, "InvalidStateError", "the event is not initialised or is being dispatched");
 		return;
 	}
 	wk_set_obj (event, "target", target);

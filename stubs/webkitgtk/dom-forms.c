@@ -354,21 +354,13 @@ options (gpointer el)
 gulong
 webkit_dom_html_select_element_get_length (gpointer el)
 {
-	GPtrArray *all = options (el);
-	gulong length = all->len;
-
-	g_ptr_array_unref (all);
-	return length;
+	return webkit_dom_html_collection_get_length (webkit_dom_html_select_element_get_options (el));
 }
 
 gpointer
 webkit_dom_html_select_element_item (gpointer el, gulong index)
 {
-	GPtrArray *all = options (el);
-	gpointer option = index < all->len ? g_ptr_array_index (all, index) : NULL;
-
-	g_ptr_array_unref (all);
-	return option;
+	return webkit_dom_html_collection_item (webkit_dom_html_select_element_get_options (el), index);
 }
 
 gpointer

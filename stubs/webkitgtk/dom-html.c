@@ -70,13 +70,6 @@ wk_attr_names (gpointer el)
 }
 
 gboolean
-wk_dom_error (GError **error, const char *name, const char *message)
-{
-	g_set_error (error, g_quark_from_static_string ("webkit-dom-exception"), 0, "%s: %s", name, message);
-	return FALSE;
-}
-
-gboolean
 wk_is_tag (gpointer node, const char *tag)
 {
 	return node && !g_strcmp0 (wk_str (node, "tag-name"), tag);

@@ -23,7 +23,6 @@ GPtrArray *wk_attr_names (gpointer el);	/* sorted; free with g_ptr_array_unref *
 	void prefix##_set_##prop (gpointer self, ctype value) { wk_attr_set_num (self, key, value); }
 
 /* Sets a DOM exception ("IndexSizeError", ...) as a GError; returns FALSE so callers can return it. */
-gboolean wk_dom_error (GError **error, const char *name, const char *message);
 
 /* The markup of a node: its children's (outer FALSE) or its own with them (outer TRUE). */
 char *wk_markup (gpointer node, gboolean outer);
@@ -35,6 +34,8 @@ gboolean wk_is_tag (gpointer node, const char *tag);
 typedef gboolean (*WkMatch) (gpointer node, const char *arg);
 gpointer wk_list (gpointer root, const char *key, GType type, gboolean deep, WkMatch match, const char *arg);
 GPtrArray *wk_list_items (gpointer list);	/* free with g_ptr_array_unref */
+gulong webkit_dom_html_collection_get_length (gpointer list);
+gpointer webkit_dom_html_collection_item (gpointer list, gulong index);
 gboolean wk_match_element (gpointer node, const char *arg);
 gboolean wk_match_tags (gpointer node, const char *tags);	/* " INPUT SELECT " */
 

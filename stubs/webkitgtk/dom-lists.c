@@ -3,8 +3,6 @@
  * items as its children (wk_children); a token list works on its space-separated value. See README.md. */
 #include "webkitgtk.h"
 
-#define DOM_ERROR(error, code, name) \
-	g_set_error (error, g_quark_from_static_string ("WebKitDOMException"), code, "%s", name)
 
 static gpointer
 item (gpointer list, gulong index)
@@ -130,9 +128,9 @@ static gboolean
 valid (const char *token, GError **error)
 {
 	if (!token || !*token)
-		DOM_ERROR (error, 12, "SyntaxError: the token is empty");
+		wk_dom_error (error, "SyntaxError", "the token is empty");
 	else if (strpbrk (token, " \t\n\r\f"))
-		DOM_ERROR (error, 5, "InvalidCharacterError: the token contains a space");
+		wk_dom_error (error, "InvalidCharacterError", "the token contains a space");
 	else
 		return TRUE;
 	return FALSE;

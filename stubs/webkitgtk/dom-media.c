@@ -4,8 +4,6 @@
 #include "webkitgtk.h"
 #include <math.h>
 
-#define DOM_ERROR(error, code, name) \
-	g_set_error (error, g_quark_from_static_string ("WebKitDOMException"), code, "%s", name)
 
 GType webkit_dom_blob_get_type (void);
 GType webkit_dom_document_fragment_get_type (void);
@@ -77,7 +75,7 @@ void
 webkit_dom_html_media_element_set_volume (gpointer self, float value, GError **error)
 {
 	if (value < 0 || value > 1)
-		DOM_ERROR (error, 1, "IndexSizeError: the volume is outside 0 to 1");
+		wk_dom_error (error, "IndexSizeError", "the volume is outside 0 to 1");
 	else
 		wk_set_double (self, "volume", value);
 }
@@ -149,7 +147,7 @@ webkit_dom_text_track_remove_cue (gpointer self, gpointer cue, GError **error)
 	GPtrArray *cues = wk_children (webkit_dom_text_track_get_cues (self));
 
 	if (!cue || wk_ptr (cue, "track") != self) {
-		DOM_ERROR (error, 8, "NotFoundError: the cue is not in this track");
+		wk_dom_error (error, "NotFoundError", "the cue is not in this track");
 		return;
 	}
 	wk_set_ptr (cue, "track", NULL);
@@ -200,7 +198,7 @@ set_time (gpointer self, const char *key, double value, GError **error)
 	if (isfinite (value))
 		wk_set_double (self, key, value);
 	else
-		DOM_ERROR (error, 0, "TypeError: the time is not a finite number");
+		wk_dom_error (error, "TypeError", "the time is not a finite number");
 }
 
 void webkit_dom_text_track_cue_set_start_time (gpointer self, double value, GError **error) { set_time (self, "start-time", value, error); }
@@ -210,7 +208,7 @@ static void
 set_percent (gpointer self, const char *key, glong value, GError **error)
 {
 	if (value < 0 || value > 100)
-		DOM_ERROR (error, 1, "IndexSizeError: the value is outside 0 to 100");
+		wk_dom_error (error, "IndexSizeError", "the value is outside 0 to 100");
 	else
 		wk_set_int (self, key, value);
 }
@@ -235,7 +233,7 @@ set_keyword (gpointer self, const char *key, const char *value, const char *allo
 	if (strstr (allowed, spaced))
 		wk_set_str (self, key, value);
 	else
-		DOM_ERROR (error, 12, "SyntaxError: the value is not a keyword of this setting");
+		wk_dom_error (error, "SyntaxError", "the value is not a keyword of this setting");
 	g_free (spaced);
 }
 

@@ -8,15 +8,6 @@ GType webkit_dom_node_get_type (void);
 GType webkit_dom_range_get_type (void);
 GType webkit_dom_object_get_type (void);
 
-enum { INDEX_SIZE_ERR = 1, NOT_FOUND_ERR = 8, NOT_SUPPORTED_ERR = 9, INVALID_STATE_ERR = 11, TYPE_ERR = 17, INVALID_NODE_TYPE_ERR = 24 };
-
-static gboolean
-dom_error (GError **error, int code, const char *name, const char *what)
-{
-	g_set_error (error, g_quark_from_static_string ("webkit-dom-exception"), code, "%s: %s", name, what);
-	return FALSE;
-}
-
 /* Tree order */
 
 static gpointer
@@ -80,9 +71,9 @@ static gboolean
 check_point (gpointer node, glong offset, GError **error)
 {
 	if (!node)
-		return dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+		return wk_dom_error (error, "NotFoundError", "no node given");
 	if (offset < 0 || offset > node_length (node))
-		return dom_error (error, INDEX_SIZE_ERR, "IndexSizeError", "the offset is past the end of the node");
+		return wk_dom_error (error, "IndexSizeError", "the offset is past the end of the node");
 	return TRUE;
 }
 
@@ -111,7 +102,7 @@ set_point (gpointer range, const char *which, gpointer node, glong offset)
 static gboolean
 alive (gpointer range, GError **error)
 {
-	return wk_bool (range, "detached") ? dom_error (error, INVALID_STATE_ERR, "InvalidStateError", "the range is detached") : TRUE;
+	return wk_bool (range, "detached") ? wk_dom_error (error, "InvalidStateError", "the range is detached") : TRUE;
 }
 
 void
@@ -138,9 +129,9 @@ static gpointer
 parent_checked (gpointer node, GError **error)
 {
 	if (!node)
-		dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+		wk_dom_error (error, "NotFoundError", "no node given");
 	else if (!parent_of (node))
-		dom_error (error, INVALID_NODE_TYPE_ERR, "InvalidNodeTypeError", "the node has no parent");
+		wk_dom_error (error, "InvalidNodeTypeError", "the node has no parent");
 	return node ? parent_of (node) : NULL;
 }
 
@@ -253,9 +244,9 @@ webkit_dom_range_compare_boundary_points (gpointer self, gushort how, gpointer s
 	if (!alive (self, error))
 		return 0;
 	if (!source)
-		return dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no range given");
+		return wk_dom_error (error, "NotFoundError", "no range given");
 	if (how > 3)
-		return dom_error (error, NOT_SUPPORTED_ERR, "NotSupportedError", "unknown comparison");
+		return wk_dom_error (error, "NotSupportedError", "unknown comparison");
 	if (how == 0)
 		result = compare (START (self), START (source));
 	else if (how == 1)
@@ -265,7 +256,7 @@ webkit_dom_range_compare_boundary_points (gpointer self, gushort how, gpointer s
 	else
 		result = compare (START (self), END (source));
 	if (result == 2)
-		return dom_error (error, 4, "WrongDocumentError", "the ranges are in different documents");
+		return wk_dom_error (error, "WrongDocumentError", "the ranges are in different documents");
 	return result;
 }
 
@@ -275,7 +266,7 @@ webkit_dom_range_compare_point (gpointer self, gpointer node, glong offset, GErr
 	if (!alive (self, error) || !check_point (node, offset, error))
 		return 0;
 	if (compare (node, offset, START (self)) == 2)
-		return dom_error (error, 4, "WrongDocumentError", "the node is in another document");
+		return wk_dom_error (error, "WrongDocumentError", "the node is in another document");
 	if (compare (node, offset, START (self)) < 0)
 		return -1;
 	return compare (node, offset, END (self)) > 0;
@@ -293,7 +284,7 @@ webkit_dom_range_intersects_node (gpointer self, gpointer node, GError **error)
 	gpointer parent;
 
 	if (!alive (self, error) || !node)
-		return node ? FALSE : dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+		return node ? FALSE : wk_dom_error (error, "NotFoundError", "no node given");
 	if (!(parent = parent_of (node)))
 		return TRUE;
 	return compare (parent, index_of (node), END (self)) < 0 && compare (parent, index_of (node) + 1, START (self)) > 0;
@@ -483,11 +474,11 @@ webkit_dom_range_insert_node (gpointer self, gpointer node, GError **error)
 	if (!alive (self, error))
 		return;
 	if (!node || !container) {
-		dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node or no boundary");
+		wk_dom_error (error, "NotFoundError", "no node or no boundary");
 		return;
 	}
 	if (contains (node, container)) {
-		dom_error (error, 3, "HierarchyRequestError", "the node contains the range");
+		wk_dom_error (error, "HierarchyRequestError", "the node contains the range");
 		return;
 	}
 	if (wk_int (container, "node-type") == 3 && parent_of (container)) {
@@ -515,7 +506,7 @@ webkit_dom_range_surround_contents (gpointer self, gpointer parent, GError **err
 	gpointer fragment;
 
 	if (!parent) {
-		dom_error (error, NOT_FOUND_ERR, "NotFoundError", "no node given");
+		wk_dom_error (error, "NotFoundError", "no node given");
 		return;
 	}
 	fragment = webkit_dom_range_extract_contents (self, error);
@@ -605,7 +596,7 @@ void
 webkit_dom_dom_selection_extend (gpointer self, gpointer node, glong offset, GError **error)
 {
 	if (!selection_range (self))
-		dom_error (error, INVALID_STATE_ERR, "InvalidStateError", "the selection has no range");
+		wk_dom_error (error, "InvalidStateError", "the selection has no range");
 	else if (check_point (node, offset, error))
 		set_selection (self, wk_ptr (self, "anchor"), wk_int (self, "anchor-offset"), node, offset);
 }
@@ -630,7 +621,7 @@ webkit_dom_dom_selection_collapse_to_start (gpointer self, GError **error)
 	gpointer range = selection_range (self);
 
 	if (!range)
-		dom_error (error, INVALID_STATE_ERR, "InvalidStateError", "the selection has no range");
+		wk_dom_error (error, "InvalidStateError", "the selection has no range");
 	else
 		set_selection (self, START (range), START (range));
 }
@@ -641,7 +632,7 @@ webkit_dom_dom_selection_collapse_to_end (gpointer self, GError **error)
 	gpointer range = selection_range (self);
 
 	if (!range)
-		dom_error (error, INVALID_STATE_ERR, "InvalidStateError", "the selection has no range");
+		wk_dom_error (error, "InvalidStateError", "the selection has no range");
 	else
 		set_selection (self, END (range), END (range));
 }
@@ -670,7 +661,7 @@ gpointer
 webkit_dom_dom_selection_get_range_at (gpointer self, glong index, GError **error)
 {
 	if (index < 0 || index >= webkit_dom_dom_selection_get_range_count (self)) {
-		dom_error (error, INDEX_SIZE_ERR, "IndexSizeError", "no range at the index");
+		wk_dom_error (error, "IndexSizeError", "no range at the index");
 		return NULL;
 	}
 	return selection_range (self);
@@ -714,7 +705,7 @@ of_type (gpointer self, int a, int b, GError **error)
 {
 	int type = wk_int (self, "result-type");
 
-	return type == a || type == b ? TRUE : dom_error (error, TYPE_ERR, "TypeError", "the result is not of that type");
+	return type == a || type == b ? TRUE : wk_dom_error (error, "TypeError", "the result is not of that type");
 }
 
 WK_NUM_GET (webkit_dom_xpath_result_get_result_type, gushort, "result-type")
@@ -766,7 +757,7 @@ webkit_dom_xpath_result_iterate_next (gpointer self, GError **error)
 	if (!of_type (self, 4, 5, error))
 		return NULL;
 	if (wk_bool (self, "invalid-iterator-state")) {
-		dom_error (error, INVALID_STATE_ERR, "InvalidStateError", "the document changed since the result was made");
+		wk_dom_error (error, "InvalidStateError", "the document changed since the result was made");
 		return NULL;
 	}
 	if (next >= (glong) wk_children (self)->len)

@@ -6,8 +6,6 @@
 #include <math.h>
 #include <sys/utsname.h>
 
-#define DOM_ERROR(error, code, name) \
-	g_set_error (error, g_quark_from_static_string ("WebKitDOMException"), code, "%s", name)
 
 GType webkit_dom_bar_info_get_type (void);
 GType webkit_dom_console_get_type (void);
@@ -270,7 +268,7 @@ webkit_dom_dom_window_btoa (gpointer self, const char *s, GError **error)
 	char *latin1 = g_convert (s, -1, "ISO-8859-1", "UTF-8", NULL, &length, NULL), *encoded;
 
 	if (!latin1) {
-		DOM_ERROR (error, 5, "InvalidCharacterError: the string has characters outside Latin-1");
+		wk_dom_error (error, "InvalidCharacterError", "the string has characters outside Latin-1");
 		return NULL;
 	}
 	encoded = g_base64_encode ((guchar *) latin1, length);
@@ -291,7 +289,7 @@ webkit_dom_dom_window_atob (gpointer self, const char *s, GError **error)
 	if (n % 4 == 1 || strspn (copy, "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/=") != n ||
 	    (strchr (copy, '=') && strspn (strchr (copy, '='), "=") != strlen (strchr (copy, '=')))) {
 		g_free (copy);
-		DOM_ERROR (error, 5, "InvalidCharacterError: the string is not base64");
+		wk_dom_error (error, "InvalidCharacterError", "the string is not base64");
 		return NULL;
 	}
 	decoded = (char *) g_base64_decode (copy, &length);
@@ -420,7 +418,7 @@ handler_ok (const char *scheme, const char *url, GError **error)
 {
 	if (scheme && *scheme && url && strstr (url, "%s"))
 		return TRUE;
-	DOM_ERROR (error, 12, "SyntaxError: the url does not contain \"%s\"");
+	wk_dom_error (error, "SyntaxError", "the url does not contain \"%s\"");
 	return FALSE;
 }
 

@@ -88,6 +88,9 @@ void wk_set_obj (gpointer obj, const char *key, gpointer value);
 /* The same, where the object created points back to its owner under back_key. */
 gpointer wk_owned_obj (gpointer owner, const char *key, GType type, const char *back_key);
 
+/* Raises the DOM exception name (e.g. "IndexSizeError") through error; returns FALSE. */
+gboolean wk_dom_error (GError **error, const char *name, const char *message);
+
 /* Signals, declared with WebKitGTK 1.x's parameter and return types. */
 guint wk_signal (gpointer klass, const char *name, GSignalFlags flags, GType return_type, guint n_params, ...);
 
