@@ -21,8 +21,11 @@ namespace WebKit.Tests {
 			Assert.Equal (1ul, style.Length);
 			Assert.Equal ("margin", style.Item (0));
 
-			var sheet = (DOMCSSStyleSheet) new StyleElement ().Sheet;
-			sheet.InsertRule ("p { color: red }", 0);
+			var view = Gtk.NewView ();
+			view.LoadString ("<html><head><style>p { color: red }</style></head><body></body></html>", "text/html", "UTF-8", "file:///");
+			var head = view.DomDocument.ChildNodes.Item (0).ChildNodes.Item (0);
+			var sheet = (DOMCSSStyleSheet) ((DOMHTMLStyleElement) head.ChildNodes.Item (0)).Sheet;
+			Assert.Equal ("p { color: red }", sheet.CssRules.Item (0).CssText);
 			sheet.InsertRule ("h1 { margin: 0 }", 0);
 			sheet.DeleteRule (1);
 			Assert.Equal (1ul, sheet.CssRules.Length);
