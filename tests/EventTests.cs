@@ -3,8 +3,6 @@ using Xunit;
 namespace WebKit.Tests {
 	// Job 13: DOM events.
 	public class EventTests {
-		class Event : DOMEvent {}
-
 		// A target of the program's own, called through the WebKitDOMEventTarget interface.
 		class Target : DOMObject, IDOMEventTargetImplementor {
 			public DOMEvent Received;
@@ -23,7 +21,7 @@ namespace WebKit.Tests {
 			var view = Gtk.NewView ();
 			view.LoadString ("<html><body><p>Hi</p></body></html>", "text/html", "UTF-8", "file:///");
 			var body = ((DOMHTMLDocument) view.DomDocument).ActiveElement;
-			var evt = new Event ();
+			var evt = view.DomDocument.CreateEvent ("Event");
 
 			evt.InitEvent ("click", true, true);
 			evt.PreventDefault ();
@@ -40,7 +38,9 @@ namespace WebKit.Tests {
 			var view = Gtk.NewView ();
 			view.LoadString ("<html><body>Hi</body></html>", "text/html", "UTF-8", "file:///");
 			var body = DOMEventTargetAdapter.GetObject (((DOMHTMLDocument) view.DomDocument).ActiveElement);
-			var evt = new Event ();
+			var evt = view.DomDocument.CreateEvent ("HTMLEvents");
+
+			Assert.Contains ("NotSupportedError", Assert.Throws<GLib.GException> (() => view.DomDocument.CreateEvent ("Nonsense")).Message);
 
 			Assert.Contains ("InvalidStateError", Assert.Throws<GLib.GException> (() => body.DispatchEvent (evt)).Message);
 			Assert.Null (evt.Target);

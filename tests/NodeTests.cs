@@ -51,24 +51,27 @@ namespace WebKit.Tests {
 		[Fact]
 		public void AttributesAreNodesOfTheirElement ()
 		{
-			var p = Paragraph ("<p id=\"first\" class=\"note\">x</p>");
+			var p = Paragraph ("<p id=\"first\" class=\"note\" data-n=\"1\" aria-label=\"x\">x</p>");
 			var attributes = p.Attributes;
 
-			Assert.Equal (2ul, attributes.Length);
+			Assert.Equal (4ul, attributes.Length);
+			Assert.Equal ("aria-label", (attributes.Item (0) as DOMAttr).Name);
+			Assert.Equal ("1", (attributes.GetNamedItem ("data-n") as DOMAttr).Value);
+			Assert.Null (attributes.GetNamedItem ("tag-name"));
 			var attr = attributes.GetNamedItem ("id") as DOMAttr;
 			Assert.Same (p, attr.OwnerElement);
 			Assert.True (attr.IsId);
 			attr.Value = "second";
 			Assert.Equal ("second", p.Id);
-			Assert.Equal ("class", (attributes.Item (0) as DOMAttr).Name);
 
 			Assert.Same (attr, attributes.RemoveNamedItem ("id"));
-			Assert.Equal (1ul, attributes.Length);
+			Assert.Equal (3ul, attributes.Length);
 			Assert.Null (attr.OwnerElement);
 			Assert.Throws<GException> (() => attributes.RemoveNamedItem ("id"));
 			attributes.SetNamedItem (attr);
 			Assert.Equal ("second", p.Id);
 			Assert.Same (p, attr.OwnerElement);
+			Assert.Equal ("<p aria-label=\"x\" class=\"note\" data-n=\"1\" id=\"second\">x</p>", p.OuterHtml);
 		}
 	}
 }

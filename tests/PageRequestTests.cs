@@ -56,6 +56,28 @@ namespace WebKit.Tests {
 		}
 
 		[Fact]
+		public void ALoadAsksBeforeItStartsAndAnIgnoredOneKeepsThePage ()
+		{
+			var view = Gtk.NewView ();
+			var seen = new List<string> ();
+			NetworkRequest asked = null;
+			int answer = 0;
+			view.NavigationRequested += (o, a) => { seen.Add ("navigate " + (a.Frame == view.MainFrame)); asked = a.Request; a.RetVal = answer; };
+			view.LoadStarted += (o, a) => seen.Add ("started");
+			view.ResourceRequestStarting += (o, a) => seen.Add ("resource " + (a.Request == asked) + " " + (a.WebResource != null));
+			string first = Gtk.Page ("first.html", "<title>First</title>");
+			view.LoadUri (first);
+			answer = 1;
+			var request = new NetworkRequest (Gtk.Page ("second.html", "<title>Second</title>"));
+			view.LoadRequest (request);
+
+			Assert.Equal (new[] { "navigate True", "started", "resource True True", "navigate True" }, seen);
+			Assert.Same (request, asked);
+			Assert.Equal ("First", view.Title);
+			Assert.Equal (first, view.Uri);
+		}
+
+		[Fact]
 		public void ASubclassOverridingOnMethodsIsCalled ()
 		{
 			Gtk.NewView ();

@@ -3,22 +3,27 @@ using Xunit;
 namespace WebKit.Tests {
 	// Job 12: ranges and the selection.
 	public class RangeTests {
-		class Range : DOMRange {}
-		class Selection : DOMDOMSelection {}
-
-		static DOMElement Body (string html)
+		static DOMElement Body (string html, out DOMDOMSelection selection)
 		{
 			var view = Gtk.NewView ();
 			view.LoadString (html, "text/html", "UTF-8", "file:///");
+			selection = view.DomDocument.DefaultView.Selection;
 			return ((DOMHTMLDocument) view.DomDocument).ActiveElement;
 		}
 
 		[Fact]
 		public void ARangeOnThePageIsSetCollapsedAndASelectionExtended ()
 		{
-			var body = Body ("<html><body>Hello <b>big</b> world</body></html>");
-			var range = new Range ();
+			var body = Body ("<html><body>Hello <b>big</b> world</body></html>", out var selection);
 
+			selection.Collapse (body, 0);
+			selection.Extend (body, 2);
+			Assert.Equal (1, selection.RangeCount);
+			Assert.False (selection.IsCollapsed);
+			Assert.Equal (2, selection.FocusOffset);
+			Assert.Equal ("Hello big", selection.GetRangeAt (0).Text);
+
+			var range = selection.GetRangeAt (0).CloneRange ();
 			range.SetStart (body, 1);
 			range.SetEnd (body, 3);
 			Assert.Equal (body.Handle, range.StartContainer.Handle);
@@ -29,21 +34,14 @@ namespace WebKit.Tests {
 			range.Collapse (true);
 			Assert.True (range.Collapsed);
 			Assert.Equal (1, range.EndOffset);
-
-			var selection = new Selection ();
-			selection.Collapse (body, 0);
-			selection.Extend (body, 2);
-			Assert.Equal (1, selection.RangeCount);
-			Assert.False (selection.IsCollapsed);
-			Assert.Equal (2, selection.FocusOffset);
-			Assert.Equal ("Hello big", selection.GetRangeAt (0).Text);
 		}
 
 		[Fact]
 		public void BoundariesStayInOrderAndWithinTheirNodes ()
 		{
-			var body = Body ("<html><body><p>one</p><p>two</p></body></html>");
-			var range = new Range ();
+			var body = Body ("<html><body><p>one</p><p>two</p></body></html>", out var selection);
+			selection.Collapse (body, 0);
+			var range = selection.GetRangeAt (0).CloneRange ();
 
 			Assert.Contains ("IndexSizeError", Assert.Throws<GLib.GException> (() => range.SetStart (body, 3)).Message);
 			range.SetStart (body, 2);
@@ -58,7 +56,7 @@ namespace WebKit.Tests {
 			Assert.Equal (range.StartContainer.Handle, range.CommonAncestorContainer.Handle);
 			Assert.Equal (range.StartOffset + 1, range.EndOffset);
 
-			var other = new Range ();
+			var other = selection.GetRangeAt (0).CloneRange ();
 			other.SetStart (body, 1);
 			Assert.Equal (-1, range.CompareBoundaryPoints (0, other));
 			range.Detach ();
@@ -68,15 +66,14 @@ namespace WebKit.Tests {
 		[Fact]
 		public void SelectionRangesAgreeWithTheirCount ()
 		{
-			var body = Body ("<html><body><p>one</p><p>two</p></body></html>");
-			var selection = new Selection ();
+			var body = Body ("<html><body><p>one</p><p>two</p></body></html>", out var selection);
 
 			Assert.Contains ("InvalidStateError", Assert.Throws<GLib.GException> (() => selection.Extend (body, 1)).Message);
 			Assert.Contains ("IndexSizeError", Assert.Throws<GLib.GException> (() => selection.GetRangeAt (0)).Message);
 
-			var range = new Range ();
-			range.SetStart (body, 0);
-			range.SetEnd (body, 2);
+			selection.SelectAllChildren (body);
+			var range = selection.GetRangeAt (0).CloneRange ();
+			selection.RemoveAllRanges ();
 			selection.AddRange (range);
 			Assert.Equal (1, selection.RangeCount);
 			Assert.Equal ("Range", selection.Type);

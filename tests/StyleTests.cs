@@ -3,28 +3,36 @@ using Xunit;
 namespace WebKit.Tests {
 	// Job 11: styles.
 	public class StyleTests {
-		class Declaration : DOMCSSStyleDeclaration {}
-		class StyleElement : DOMHTMLStyleElement {}
+		static DOMHTMLCollection Children (WebView view, string html)
+		{
+			view.LoadString ("<html><body>" + html + "</body></html>", "text/html", "UTF-8", "file:///");
+			return ((DOMHTMLElement) ((DOMHTMLDocument) view.DomDocument).ActiveElement).Children;
+		}
 
 		[Fact]
 		public void StylePropertiesAreSetReadAndRemoved ()
 		{
-			var style = new Declaration ();
-
-			style.SetProperty ("color", "red", "");
-			style.SetProperty ("margin", "2px", "important");
-
-			Assert.Equal ("red", style.GetPropertyValue ("color"));
-			Assert.Equal ("important", style.GetPropertyPriority ("margin"));
-			Assert.Equal ("color: red; margin: 2px !important;", style.CssText);
-			Assert.Equal ("red", style.RemoveProperty ("color"));
-			Assert.Equal (1ul, style.Length);
-			Assert.Equal ("margin", style.Item (0));
-
 			var view = Gtk.NewView ();
-			view.LoadString ("<html><head><style>p { color: red }</style></head><body></body></html>", "text/html", "UTF-8", "file:///");
-			var head = view.DomDocument.ChildNodes.Item (0).ChildNodes.Item (0);
-			var sheet = (DOMCSSStyleSheet) ((DOMHTMLStyleElement) head.ChildNodes.Item (0)).Sheet;
+			var children = Children (view, "<p style=\"color: blue\">Hi</p><style>p { color: red }</style>");
+			var p = (DOMHTMLElement) children.Item (0);
+			var style = p.Style;
+
+			Assert.Equal ("blue", style.GetPropertyValue ("color"));
+			style.SetProperty ("margin", "2px", "important");
+			Assert.Equal ("important", style.GetPropertyPriority ("margin"));
+			Assert.Equal ("<p style=\"color: blue; margin: 2px !important;\">Hi</p>", p.OuterHtml);
+			Assert.Equal ("blue", style.RemoveProperty ("color"));
+			((DOMAttr) p.Attributes.GetNamedItem ("style")).Value = "width: 3px";
+			Assert.Equal (1ul, style.Length);
+			Assert.Equal ("width", style.Item (0));
+
+			var computed = view.DomDocument.DefaultView.GetComputedStyle (p, null);
+			Assert.Equal ("3px", computed.GetPropertyValue ("width"));
+			Assert.Contains ("NoModificationAllowedError", Assert.Throws<GLib.GException> (() => computed.SetProperty ("width", "1px", "")).Message);
+			Assert.Throws<GLib.GException> (() => computed.RemoveProperty ("width"));
+			Assert.Equal ("width: 3px;", style.CssText);
+
+			var sheet = (DOMCSSStyleSheet) ((DOMHTMLStyleElement) children.Item (1)).Sheet;
 			Assert.Equal ("p { color: red }", sheet.CssRules.Item (0).CssText);
 			sheet.InsertRule ("h1 { margin: 0 }", 0);
 			sheet.DeleteRule (1);
@@ -35,7 +43,7 @@ namespace WebKit.Tests {
 		[Fact]
 		public void DeclarationMembersAgree ()
 		{
-			var style = new Declaration ();
+			var style = ((DOMElement) Children (Gtk.NewView (), "<p></p>").Item (0)).Style;
 
 			style.CssText = "color: blue; width: 3px !important";
 			Assert.Equal (2ul, style.Length);
@@ -54,7 +62,7 @@ namespace WebKit.Tests {
 		[Fact]
 		public void RulesChangeTheListAndAnIndexPastTheEndFails ()
 		{
-			var sheet = (DOMCSSStyleSheet) new StyleElement ().Sheet;
+			var sheet = (DOMCSSStyleSheet) ((DOMHTMLStyleElement) Children (Gtk.NewView (), "<style></style>").Item (0)).Sheet;
 			var rules = sheet.CssRules;
 
 			Assert.Contains ("IndexSizeError", Assert.Throws<GLib.GException> (() => sheet.InsertRule ("p { }", 1)).Message);

@@ -3,12 +3,10 @@ using Xunit;
 namespace WebKit.Tests {
 	// Job 14: the window of a loaded page and the browser objects it hands out.
 	public class WindowTests {
-		static DOMDOMWindow PageWindow (WebView view)
+		static DOMDOMWindow PageWindow (WebView view, string body = "<p>Hello world</p>")
 		{
-			view.LoadUri (Gtk.Page ("window.html", "<html><body><iframe></iframe><p>Hello world</p></body></html>"));
-			var body = (DOMHTMLElement) ((DOMHTMLDocument) view.DomDocument).ActiveElement;
-			var iframe = (DOMHTMLIFrameElement) body.Children.Item (0);
-			return iframe.ContentWindow.Parent;
+			view.LoadUri (Gtk.Page ("window.html", "<html><body>" + body + "</body></html>"));
+			return view.DomDocument.DefaultView;
 		}
 
 		[Fact]
@@ -21,7 +19,6 @@ namespace WebKit.Tests {
 
 			Assert.Same (view.DomDocument, window.Document);
 			Assert.Same (window, window.Top);
-			Assert.Equal (1ul, window.Length);
 			Assert.Equal ("blue", window.GetLocalStorage ().GetItem ("colour"));
 			Assert.Null (window.SessionStorage.GetItem ("colour"));
 			Assert.True (window.Screen.Width > 0 && window.Screen.ColorDepth > 0);
@@ -58,7 +55,8 @@ namespace WebKit.Tests {
 		public void WindowValuesFollowFromWhatIsSet ()
 		{
 			var view = Gtk.NewView ();
-			var window = PageWindow (view);
+			var window = PageWindow (view, "<iframe></iframe><p>Hello world</p>");
+			var iframe = (DOMHTMLIFrameElement) ((DOMHTMLElement) ((DOMHTMLDocument) view.DomDocument).ActiveElement).Children.Item (0);
 			string alerted = null;
 			view.ScriptAlert += (o, a) => { alerted = a.Message; a.RetVal = true; };
 
@@ -66,6 +64,8 @@ namespace WebKit.Tests {
 			window.ScrollBy (-30, 5);
 			window.Alert ("Hi");
 
+			Assert.Same (window, iframe.ContentWindow.Parent);
+			Assert.Equal (1ul, window.Length);
 			Assert.Equal (0, window.ScrollX);
 			Assert.Equal (25, window.PageYOffset);
 			Assert.Equal ("Hi", alerted);

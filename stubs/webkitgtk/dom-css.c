@@ -5,22 +5,32 @@
 
 GType webkit_dom_css_rule_get_type (void);
 GType webkit_dom_css_rule_list_get_type (void);
+GType webkit_dom_css_style_declaration_get_type (void);
 GType webkit_dom_css_style_sheet_get_type (void);
 GType webkit_dom_css_value_get_type (void);
 GType webkit_dom_media_list_get_type (void);
 GType webkit_dom_node_get_type (void);
 GType webkit_dom_style_sheet_get_type (void);
 
-/* Style declarations: an array of { name, value, priority } string vectors, in the order they were set. */
+/* Style declarations: an array of { name, value, priority } string vectors, in the order they were set.
+ * An element's declaration (its inline style, or its computed style) reads the element's style attribute again
+ * whenever it has changed; the inline one writes its changes back to it, the computed one refuses them. */
+
+static void parse (gpointer self, const char *text);
 
 static GPtrArray *
 decls (gpointer self)
 {
 	GPtrArray *list = g_object_get_data (self, "webkit-standin-declarations");
+	gpointer el = wk_ptr (self, "owner-element");
 
 	if (!list) {
 		list = g_ptr_array_new_with_free_func ((GDestroyNotify) g_strfreev);
 		g_object_set_data_full (self, "webkit-standin-declarations", list, (GDestroyNotify) g_ptr_array_unref);
+	}
+	if (el && g_strcmp0 (wk_str (el, "style"), g_object_get_data (self, "webkit-standin-style"))) {
+		g_object_set_data_full (self, "webkit-standin-style", g_strdup (wk_str (el, "style")), g_free);
+		parse (self, wk_str (el, "style"));
 	}
 	return list;
 }
@@ -42,8 +52,8 @@ decl_find (gpointer self, const char *name, guint *index)
 	return NULL;
 }
 
-char *
-webkit_dom_css_style_declaration_remove_property (gpointer self, const char *name, GError **error)
+static char *
+take (gpointer self, const char *name)
 {
 	guint i;
 	char **d = decl_find (self, name, &i);
@@ -54,8 +64,8 @@ webkit_dom_css_style_declaration_remove_property (gpointer self, const char *nam
 	return old;
 }
 
-void
-webkit_dom_css_style_declaration_set_property (gpointer self, const char *name, const char *value, const char *priority, GError **error)
+static void
+put (gpointer self, const char *name, const char *value, const char *priority)
 {
 	char **d, *trimmed = g_strstrip (g_strdup (value ? value : ""));
 
@@ -63,7 +73,7 @@ webkit_dom_css_style_declaration_set_property (gpointer self, const char *name, 
 		g_free (trimmed);
 	else if (!*trimmed) {
 		g_free (trimmed);
-		g_free (webkit_dom_css_style_declaration_remove_property (self, name, error));
+		g_free (take (self, name));
 	} else {
 		if (!(d = decl_find (self, name, NULL))) {
 			d = g_new0 (char *, 4);
@@ -74,6 +84,79 @@ webkit_dom_css_style_declaration_set_property (gpointer self, const char *name, 
 		g_free (d[2]);
 		d[1] = trimmed;
 		d[2] = g_strdup (priority && *priority ? "important" : "");
+	}
+}
+
+/* "name: value [!important]; ..." replaces every property. */
+static void
+parse (gpointer self, const char *text)
+{
+	char **parts = g_strsplit (text ? text : "", ";", -1);
+
+	g_ptr_array_set_size (decls (self), 0);
+	for (char **p = parts; *p; p++) {
+		char *colon = strchr (*p, ':'), *bang;
+
+		if (!colon)
+			continue;
+		*colon = '\0';
+		bang = strstr (colon + 1, "!important");
+		if (bang)
+			*bang = '\0';
+		put (self, g_strstrip (*p), colon + 1, bang ? "important" : "");
+	}
+	g_strfreev (parts);
+}
+
+/* FALSE, with NoModificationAllowedError, for a computed style. */
+static gboolean
+may_change (gpointer self, GError **error)
+{
+	return !wk_bool (self, "read-only") || wk_dom_error (error, "NoModificationAllowedError", "a computed style can't be changed");
+}
+
+char *webkit_dom_css_style_declaration_get_css_text (gpointer self);
+
+static void
+write_back (gpointer self)
+{
+	char *text;
+
+	if (!wk_ptr (self, "owner-element"))
+		return;
+	text = webkit_dom_css_style_declaration_get_css_text (self);
+	g_object_set_data_full (self, "webkit-standin-style", g_strdup (text), g_free);
+	wk_attr_set (wk_ptr (self, "owner-element"), "style", text);
+	g_free (text);
+}
+
+char *
+webkit_dom_css_style_declaration_remove_property (gpointer self, const char *name, GError **error)
+{
+	char *old;
+
+	if (!may_change (self, error))
+		return NULL;
+	old = take (self, name);
+	write_back (self);
+	return old;
+}
+
+void
+webkit_dom_css_style_declaration_set_property (gpointer self, const char *name, const char *value, const char *priority, GError **error)
+{
+	if (may_change (self, error)) {
+		put (self, name, value, priority);
+		write_back (self);
+	}
+}
+
+void
+webkit_dom_css_style_declaration_set_css_text (gpointer self, const char *text, GError **error)
+{
+	if (may_change (self, error)) {
+		parse (self, text);
+		write_back (self);
 	}
 }
 
@@ -133,25 +216,11 @@ webkit_dom_css_style_declaration_get_css_text (gpointer self)
 	return g_string_free (text, FALSE);
 }
 
-/* "name: value [!important]; ..." replaces every property. */
-void
-webkit_dom_css_style_declaration_set_css_text (gpointer self, const char *text, GError **error)
+/* An element's inline style. */
+gpointer
+webkit_dom_element_get_style (gpointer el)
 {
-	char **parts = g_strsplit (text ? text : "", ";", -1);
-
-	g_ptr_array_set_size (decls (self), 0);
-	for (char **p = parts; *p; p++) {
-		char *colon = strchr (*p, ':'), *bang;
-
-		if (!colon)
-			continue;
-		*colon = '\0';
-		bang = strstr (colon + 1, "!important");
-		if (bang)
-			*bang = '\0';
-		webkit_dom_css_style_declaration_set_property (self, g_strstrip (*p), colon + 1, bang ? "important" : "", error);
-	}
-	g_strfreev (parts);
+	return wk_owned_obj (el, "inline-style", webkit_dom_css_style_declaration_get_type (), "owner-element");
 }
 
 gpointer

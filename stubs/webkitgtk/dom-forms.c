@@ -633,7 +633,8 @@ webkit_dom_html_form_element_submit (gpointer form)
 void webkit_dom_html_form_element_dispatch_form_change (gpointer form) { }
 void webkit_dom_html_form_element_dispatch_form_input (gpointer form) { }
 
-WK_STR (webkit_dom_html_form_element, accept_charset, "accept-charset")
+WK_STR_GET (webkit_dom_html_form_element_get_accept_charset, "accept-charset")
+void webkit_dom_html_form_element_set_accept_charset (gpointer el, const gchar *value) { wk_attr_set (el, "accept-charset", value); }
 WK_STR (webkit_dom_html_form_element, action, "action")
 WK_STR (webkit_dom_html_form_element, autocomplete, "autocomplete")
 WK_STR (webkit_dom_html_form_element, encoding, "enctype")

@@ -62,7 +62,7 @@ wk_attr_names (gpointer el)
 	GList *keys = wk_int (el, "node-type") == WK_ELEMENT_NODE ? wk_keys (el) : NULL;
 
 	for (GList *key = keys; key; key = key->next)
-		if (!strchr (key->data, '-') && wk_str (el, key->data))
+		if (wk_attr_has (el, key->data))
 			g_ptr_array_add (names, key->data);
 	g_list_free (keys);
 	g_ptr_array_sort (names, compare_names);

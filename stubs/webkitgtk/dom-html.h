@@ -7,7 +7,8 @@
 
 enum { WK_ELEMENT_NODE = 1, WK_TEXT_NODE = 3, WK_DOCUMENT_NODE = 9 };
 
-/* An element's attributes are the string values of its store whose names hold no '-' (internal values do).
+/* An element's attributes are the string values of its store whose names hold no '-' (internal values do), and
+ * those set through wk_attr_set (webkitgtk.h).
  * A boolean attribute is present (an empty string) or absent (FALSE); a number is kept as its decimal text. */
 gboolean wk_attr_bool (gpointer el, const char *key);
 void wk_attr_set_bool (gpointer el, const char *key, gboolean value);

@@ -223,7 +223,10 @@ webkit_dom_attr_set_value (gpointer attr, const gchar *value, GError **error)
 {
 	gpointer el = wk_ptr (attr, "owner-element");
 
-	wk_set_str (el ? el : attr, el ? wk_str (attr, "node-name") : "value", value);
+	if (el)
+		wk_attr_set (el, wk_str (attr, "node-name"), value);
+	else
+		wk_set_str (attr, "value", value);
 }
 
 /* Named node maps: an element's attributes (a document type's entities and notations are empty in HTML). */
@@ -264,7 +267,7 @@ webkit_dom_named_node_map_get_named_item (gpointer map, const gchar *name)
 {
 	gpointer el = map_element (map);
 
-	return el && wk_str (el, name) && !strchr (name, '-') ? attr_node (el, name) : NULL;
+	return el && name && wk_attr_has (el, name) ? attr_node (el, name) : NULL;
 }
 
 gpointer
@@ -293,7 +296,7 @@ webkit_dom_named_node_map_set_named_item (gpointer map, gpointer attr, GError **
 		wk_set_ptr (old, "owner-element", NULL);
 	}
 	value = webkit_dom_attr_get_value (attr);
-	wk_set_str (el, wk_str (attr, "node-name"), value);
+	wk_attr_set (el, wk_str (attr, "node-name"), value);
 	g_free (value);
 	attach (el, attr);
 	return old == attr ? NULL : old;

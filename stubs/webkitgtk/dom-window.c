@@ -221,10 +221,15 @@ void webkit_dom_dom_window_webkit_cancel_request_animation_frame (gpointer self,
 gpointer webkit_dom_dom_window_webkit_convert_point_from_node_to_page (gpointer self, gpointer node, gpointer p) { return p; }
 gpointer webkit_dom_dom_window_webkit_convert_point_from_page_to_node (gpointer self, gpointer node, gpointer p) { return p; }
 
+/* Without style sheets applied, an element's computed style is its inline style, read only. */
 gpointer
 webkit_dom_dom_window_get_computed_style (gpointer self, gpointer element, const char *pseudo)
 {
-	return element ? wk_obj (element, "computed-style", webkit_dom_css_style_declaration_get_type ()) : NULL;
+	gpointer style = element ? wk_owned_obj (element, "computed-style", webkit_dom_css_style_declaration_get_type (), "owner-element") : NULL;
+
+	if (style)
+		wk_set_bool (style, "read-only", TRUE);
+	return style;
 }
 
 gpointer

@@ -141,6 +141,27 @@ wk_text_content (gpointer node)
 	return g_string_free (text, FALSE);
 }
 
+void
+wk_attr_set (gpointer el, const char *name, const char *value)
+{
+	GHashTable *names = g_object_get_data (el, "webkit-standin-attributes");
+
+	if (!names) {
+		names = g_hash_table_new_full (g_str_hash, g_str_equal, g_free, NULL);
+		g_object_set_data_full (el, "webkit-standin-attributes", names, (GDestroyNotify) g_hash_table_unref);
+	}
+	g_hash_table_add (names, g_strdelimit (g_strdup (name), "_", '-'));
+	wk_set_str (el, name, value);
+}
+
+gboolean
+wk_attr_has (gpointer el, const char *name)
+{
+	GHashTable *names = g_object_get_data (el, "webkit-standin-attributes");
+
+	return wk_str (el, name) && (!strchr (name, '-') || (names && g_hash_table_contains (names, name)));
+}
+
 /* Reads the attributes of a start tag, from after its name to its closing '>'. */
 static const char *
 parse_attributes (gpointer element, const char *p)
@@ -174,7 +195,7 @@ parse_attributes (gpointer element, const char *p)
 			}
 		} else
 			val = g_strdup ("");
-		wk_set_str (element, key, val);
+		wk_attr_set (element, key, val);
 		g_free (key);
 		g_free (val);
 	}

@@ -115,6 +115,10 @@ guint wk_signal (gpointer klass, const char *name, GSignalFlags flags, GType ret
 /* The DOM tree (dom.c). A node keeps its children in order and its parent and document as pointers
  * ("parent-node", "owner-document"); an element keeps its tag in "tag-name" and each attribute in the store
  * under the attribute's name; a text node keeps its text in "data". */
+/* The store's own keys hold a '-'; an attribute whose name holds one too (data-*, aria-*, http-equiv) is told
+ * apart by the names an element keeps of the attributes set through wk_attr_set. */
+void wk_attr_set (gpointer el, const char *name, const char *value);
+gboolean wk_attr_has (gpointer el, const char *name);	/* a string value that is an attribute */
 GPtrArray *wk_children (gpointer node);
 void wk_insert (gpointer parent, gpointer child, gpointer before);	/* before NULL appends */
 void wk_remove (gpointer parent, gpointer child);

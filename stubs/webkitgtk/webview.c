@@ -210,17 +210,24 @@ append_history (gpointer view, const char *uri, const char *title, const char *c
 	g_object_unref (item);
 }
 
-/* Loads content under uri; content NULL means the uri could not be read, and error tells why. */
+/* Loads content under uri; content NULL means the uri could not be read, and error tells why. The request of a
+ * URI's load raises resource-request-starting for the main resource. */
 static void
-load (gpointer view, const char *uri, const char *content, const char *mime_type, const char *encoding, GError *error)
+load (gpointer view, const char *uri, const char *content, const char *mime_type, const char *encoding, GError *error,
+      gpointer request)
 {
-	gpointer frame = webkit_web_view_get_main_frame (view);
+	gpointer frame = webkit_web_view_get_main_frame (view), resource;
 	gboolean handled = FALSE;
 	char *title;
 
 	set_status (view, frame, LOAD_PROVISIONAL);
 	wk_set_double (view, "progress", 0.1);
 	g_signal_emit_by_name (view, "load-started", frame);
+	if (request) {
+		resource = g_object_new (webkit_web_resource_get_type (), "uri", uri, NULL);
+		g_signal_emit_by_name (view, "resource-request-starting", frame, resource, request, NULL);
+		g_object_unref (resource);
+	}
 	if (!content) {
 		g_signal_emit_by_name (view, "load-error", frame, uri, error, &handled);
 		set_status (view, frame, LOAD_FAILED);
@@ -255,14 +262,14 @@ void
 wk_load_item (gpointer view, gpointer item)
 {
 	wk_set_bool (view, "going-in-history", TRUE);
-	load (view, wk_str (item, "uri"), wk_str (item, "content"), "text/html", NULL, NULL);
+	load (view, wk_str (item, "uri"), wk_str (item, "content"), "text/html", NULL, NULL, NULL);
 	wk_set_bool (view, "going-in-history", FALSE);
 }
 
 void
 webkit_web_view_load_string (gpointer view, const gchar *content, const gchar *mime_type, const gchar *encoding, const gchar *base_uri)
 {
-	load (view, base_uri ? base_uri : "about:blank", content ? content : "", mime_type, encoding, NULL);
+	load (view, base_uri ? base_uri : "about:blank", content ? content : "", mime_type, encoding, NULL, NULL);
 }
 
 void
@@ -271,23 +278,39 @@ webkit_web_view_load_html_string (gpointer view, const gchar *content, const gch
 	webkit_web_view_load_string (view, content, "text/html", NULL, base_uri);
 }
 
-void
-webkit_web_view_load_uri (gpointer view, const gchar *uri)
+/* Loads the request's URI, or content under it, once navigation-requested has allowed it: an answer of 1,
+ * WEBKIT_NAVIGATION_RESPONSE_IGNORE, leaves the view as it was. A file: URI is read. */
+static void
+load_request (gpointer view, gpointer request, const char *content, const char *mime_type, const char *encoding)
 {
+	const char *uri = wk_str (request, "uri");
 	char *location = g_strndup (uri, strcspn (uri, "?#"));	/* a file: URI's query and fragment are not in its path */
 	GFile *file = g_file_new_for_uri (location);
 	GError *error = NULL;
-	char *content = NULL;
+	char *read = NULL;
+	int response = 0;
 
-	if (!g_str_has_prefix (uri, "file:"))
-		g_set_error (&error, G_IO_ERROR, G_IO_ERROR_NOT_SUPPORTED, "The stand-in reads only file: URIs: %s", uri);
-	else
-		g_file_load_contents (file, NULL, &content, NULL, NULL, &error);
-	load (view, uri, content, "text/html", NULL, error);
+	g_signal_emit_by_name (view, "navigation-requested", webkit_web_view_get_main_frame (view), request, &response);
+	if (response != 1) {
+		if (!content && !g_str_has_prefix (uri, "file:"))
+			g_set_error (&error, G_IO_ERROR, G_IO_ERROR_NOT_SUPPORTED, "The stand-in reads only file: URIs: %s", uri);
+		else if (!content)
+			g_file_load_contents (file, NULL, &read, NULL, NULL, &error);
+		load (view, uri, content ? content : read, mime_type, encoding, error, request);
+	}
 	g_clear_error (&error);
-	g_free (content);
+	g_free (read);
 	g_free (location);
 	g_object_unref (file);
+}
+
+void
+webkit_web_view_load_uri (gpointer view, const gchar *uri)
+{
+	gpointer request = webkit_network_request_new (uri);
+
+	load_request (view, request, NULL, "text/html", NULL);
+	g_object_unref (request);
 }
 
 void
@@ -299,7 +322,7 @@ webkit_web_view_open (gpointer view, const gchar *uri)
 void
 webkit_web_view_load_request (gpointer view, gpointer request)
 {
-	webkit_web_view_load_uri (view, wk_str (request, "uri"));
+	load_request (view, request, NULL, "text/html", NULL);
 }
 
 void
@@ -307,13 +330,16 @@ webkit_web_view_reload (gpointer view)
 {
 	gpointer frame = webkit_web_view_get_main_frame (view);
 	char *uri = wk_dup (view, "uri"), *content = wk_dup (frame, "content");
+	gpointer request = uri ? webkit_network_request_new (uri) : NULL;
 
 	wk_set_bool (view, "going-in-history", TRUE);
 	if (uri && g_str_has_prefix (uri, "file:"))
-		webkit_web_view_load_uri (view, uri);
+		load_request (view, request, NULL, "text/html", NULL);
 	else if (uri)
-		load (view, uri, content, wk_str (frame, "mime-type"), wk_str (frame, "encoding"), NULL);
+		load_request (view, request, content, wk_str (frame, "mime-type"), wk_str (frame, "encoding"));
 	wk_set_bool (view, "going-in-history", FALSE);
+	if (request)
+		g_object_unref (request);
 	g_free (uri);
 	g_free (content);
 }

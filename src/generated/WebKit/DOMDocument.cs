@@ -45,6 +45,31 @@ namespace WebKit {
 			return ret;
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_document_create_event(IntPtr raw, IntPtr eventType, out IntPtr error);
+
+		public WebKit.DOMEvent CreateEvent(string eventType) {
+			IntPtr native_eventType = GLib.Marshaller.StringToPtrGStrdup (eventType);
+			IntPtr error = IntPtr.Zero;
+			IntPtr raw_ret = webkit_dom_document_create_event(Handle, native_eventType, out error);
+			WebKit.DOMEvent ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMEvent;
+			GLib.Marshaller.Free (native_eventType);
+			if (error != IntPtr.Zero) throw new GLib.GException (error);
+			return ret;
+		}
+
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_document_get_default_view(IntPtr raw);
+
+		[GLib.Property ("default-view")]
+		public WebKit.DOMDOMWindow DefaultView {
+			get {
+				IntPtr raw_ret = webkit_dom_document_get_default_view(Handle);
+				WebKit.DOMDOMWindow ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMDOMWindow;
+				return ret;
+			}
+		}
+
 		#endregion
 	}
 }

@@ -44,6 +44,18 @@ namespace WebKit {
 			}
 		}
 
+		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
+		static extern IntPtr webkit_dom_element_get_style(IntPtr raw);
+
+		[GLib.Property ("style")]
+		public WebKit.DOMCSSStyleDeclaration Style {
+			get {
+				IntPtr raw_ret = webkit_dom_element_get_style(Handle);
+				WebKit.DOMCSSStyleDeclaration ret = GLib.Object.GetObject(raw_ret) as WebKit.DOMCSSStyleDeclaration;
+				return ret;
+			}
+		}
+
 		#endregion
 	}
 }
