@@ -38,6 +38,14 @@ namespace WebKit.Tests {
 			Assert.Equal (global::Gtk.ScrollablePolicy.Natural, view.VscrollPolicy);
 			Assert.Same (view.Inspector, view.WebInspector);
 			Assert.NotNull (view.WindowFeatures);
+
+			// The target lists stay the view's when a program disposes of what it was handed.
+			for (int i = 0; i < 2; i++) {
+				using (var copy = view.CopyTargetList)
+					Assert.True (copy.Find ("UTF8_STRING", out _));
+				using (var paste = view.PasteTargetList)
+					Assert.True (paste.Find ("UTF8_STRING", out _));
+			}
 		}
 
 		[Fact]

@@ -46,7 +46,8 @@ namespace WebKit.Tests {
 			view.GoBackOrForward (-2);
 			view.LoadString ("<title>Elsewhere</title>", "text/html", "UTF-8", "about:elsewhere");
 
-			Assert.Equal (new[] { "Page one" }, list.GetBackListWithLimit (5).Select (i => i.Title));
+			for (int n = 0; n < 3; n++)
+				Assert.Equal (new[] { "Page one" }, list.GetBackListWithLimit (5).Select (i => i.Title));
 			Assert.Null (list.ForwardItem);
 			Assert.Equal ("Elsewhere", list.CurrentItem.Title);
 			Assert.False (list.ContainsItem (null) || view.GoToBackForwardItem (null));

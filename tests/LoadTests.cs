@@ -31,13 +31,15 @@ namespace WebKit.Tests {
 		{
 			var view = Gtk.NewView ();
 			string failed = null;
+			var error = System.IntPtr.Zero;
 			bool finished = false;
-			view.LoadError += (o, a) => { failed = a.Uri; a.RetVal = true; };
+			view.LoadError += (o, a) => { failed = a.Uri; error = a.WebError; a.RetVal = true; };
 			view.LoadFinished += (o, a) => finished = true;
 
 			view.Open ("file:///nonexistent/page.html");
 
 			Assert.Equal ("file:///nonexistent/page.html", failed);
+			Assert.NotEqual (System.IntPtr.Zero, error);
 			Assert.False (finished);
 			Assert.Equal (LoadStatus.Failed, view.LoadStatus);
 		}

@@ -186,13 +186,13 @@ namespace WebKit {
 
 		public WebHistoryItem[] GetBackListWithLimit(int limit) {
 			IntPtr raw_ret = webkit_web_back_forward_list_get_back_list_with_limit(Handle, limit);
-			WebHistoryItem[] ret = (WebHistoryItem[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), false, true, typeof(WebHistoryItem));
+			WebHistoryItem[] ret = (WebHistoryItem[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), true, false, typeof(WebHistoryItem));
 			return ret;
 		}
 
 		public WebHistoryItem[] GetForwardListWithLimit(int limit) {
 			IntPtr raw_ret = webkit_web_back_forward_list_get_forward_list_with_limit(Handle, limit);
-			WebHistoryItem[] ret = (WebHistoryItem[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), false, true, typeof(WebHistoryItem));
+			WebHistoryItem[] ret = (WebHistoryItem[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), true, false, typeof(WebHistoryItem));
 			return ret;
 		}
 

@@ -93,7 +93,7 @@ namespace WebKit {
 		public string Data { 
 			get {
 				IntPtr raw_ret = webkit_web_data_source_get_data(Handle);
-				string ret = GLib.GString.PtrToString (raw_ret);
+				string ret = raw_ret == IntPtr.Zero ? null : GLib.GString.PtrToString (Marshal.ReadIntPtr (raw_ret));
 				return ret;
 			}
 		}
@@ -148,7 +148,7 @@ namespace WebKit {
 		public WebResource[] Subresources { 
 			get {
 				IntPtr raw_ret = webkit_web_data_source_get_subresources(Handle);
-				WebResource[] ret = (WebResource[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), false, true, typeof(WebResource));
+				WebResource[] ret = (WebResource[]) GLib.Marshaller.ListPtrToArray (raw_ret, typeof(GLib.List), true, false, typeof(WebResource));
 				return ret;
 			}
 		}

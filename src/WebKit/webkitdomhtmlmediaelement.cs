@@ -166,13 +166,13 @@ namespace WebKit {
 		}
 
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
-		static extern double webkit_dom_html_media_element_get_initial_time(IntPtr raw);
+		static extern float webkit_dom_html_media_element_get_initial_time(IntPtr raw);
 
 		[GLib.Property ("initial-time")]
-		public double InitialTime {
+		public float InitialTime {
 			get {
-				double raw_ret = webkit_dom_html_media_element_get_initial_time(Handle);
-				double ret = raw_ret;
+				float raw_ret = webkit_dom_html_media_element_get_initial_time(Handle);
+				float ret = raw_ret;
 				return ret;
 			}
 		}

@@ -45,11 +45,24 @@ from_frame (gpointer source, const char *key)
 	return frame ? wk_str (frame, key) : NULL;
 }
 
-/* The page's content; the binding reads it as a string. */
-const gchar *
+static void
+free_data (gpointer data)
+{
+	g_string_free (data, TRUE);
+}
+
+/* The page's content, in a GString that the source keeps. */
+GString *
 webkit_web_data_source_get_data (gpointer source)
 {
-	return from_frame (source, "content");
+	const char *content = from_frame (source, "content");
+	GString *data;
+
+	if (!content)
+		return NULL;
+	data = g_string_new (content);
+	g_object_set_data_full (source, "webkit-standin-data", data, free_data);
+	return data;
 }
 
 const gchar *

@@ -97,17 +97,17 @@ wk_event_target_init (gpointer iface, gpointer data)
 	((WebKitDOMEventTargetIface *) iface)->dispatch_event = target_dispatch_event;
 }
 
-/* DOM: an event that was never initialised, or is being dispatched, raises InvalidStateError. */
-void
+/* DOM: an event that was never initialised, or is being dispatched, raises InvalidStateError.
+ * Gives back whether the default action was left to happen, for the targets whose dispatch answers it. */
+gboolean
 webkit_dom_event_target_dispatch_event (gpointer target, gpointer event, GError **error)
 {
 	WebKitDOMEventTargetIface *iface = g_type_interface_peek (G_OBJECT_GET_CLASS (target), webkit_dom_event_target_get_type ());
 
 	if (!event || !wk_str (event, "type") || !*wk_str (event, "type") || wk_int (event, "event-phase") != NONE) {
 		wk_dom_error (error, "InvalidStateError", "the event is not initialised or is being dispatched");
-		return;
+		return FALSE;
 	}
 	wk_set_obj (event, "target", target);
-	if (iface && iface->dispatch_event)
-		iface->dispatch_event (target, event, error);
+	return iface && iface->dispatch_event ? iface->dispatch_event (target, event, error) : !wk_bool (event, "default-prevented");
 }

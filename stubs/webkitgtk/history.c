@@ -88,7 +88,7 @@ webkit_web_back_forward_list_get_forward_length (gpointer list)
 	return h->items->len - h->current - 1;
 }
 
-/* Items nearest the current one first, each with a reference for the caller. */
+/* Items nearest the current one first; the list is the caller's, the items stay the history's. */
 static GList *
 list_with_limit (gpointer list, int step, int limit)
 {
@@ -96,7 +96,7 @@ list_with_limit (gpointer list, int step, int limit)
 	GList *items = NULL;
 
 	for (int i = 1; i <= limit && nth (h, i * step); i++)
-		items = g_list_append (items, g_object_ref (nth (h, i * step)));
+		items = g_list_append (items, nth (h, i * step));
 	return items;
 }
 

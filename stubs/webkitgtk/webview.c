@@ -97,7 +97,7 @@ web_view_class_init (gpointer klass)
 	wk_signal (klass, "icon-loaded", 0, G_TYPE_NONE, 1, G_TYPE_STRING);
 	wk_signal (klass, "leaving-fullscreen", 0, G_TYPE_BOOLEAN, 1, element);
 	wk_signal (klass, "load-committed", 0, G_TYPE_NONE, 1, frame);
-	wk_signal (klass, "load-error", 0, G_TYPE_BOOLEAN, 3, frame, G_TYPE_STRING, G_TYPE_POINTER);
+	wk_signal (klass, "load-error", 0, G_TYPE_BOOLEAN, 3, frame, G_TYPE_STRING, G_TYPE_ERROR);
 	wk_signal (klass, "load-finished", 0, G_TYPE_NONE, 1, frame);
 	wk_signal (klass, "load-progress-changed", 0, G_TYPE_NONE, 1, G_TYPE_INT);
 	wk_signal (klass, "load-started", 0, G_TYPE_NONE, 1, frame);
@@ -112,7 +112,7 @@ web_view_class_init (gpointer klass)
 	wk_signal (klass, "print-requested", 0, G_TYPE_BOOLEAN, 1, frame);
 	wk_signal (klass, "redo", G_SIGNAL_ACTION, G_TYPE_NONE, 0);
 	wk_signal (klass, "resource-content-length-received", 0, G_TYPE_NONE, 3, frame, resource, G_TYPE_INT);
-	wk_signal (klass, "resource-load-failed", 0, G_TYPE_NONE, 3, frame, resource, G_TYPE_POINTER);
+	wk_signal (klass, "resource-load-failed", 0, G_TYPE_NONE, 3, frame, resource, G_TYPE_ERROR);
 	wk_signal (klass, "resource-load-finished", 0, G_TYPE_NONE, 2, frame, resource);
 	wk_signal (klass, "resource-request-starting", 0, G_TYPE_NONE, 4, frame, resource, request, response);
 	wk_signal (klass, "resource-response-received", 0, G_TYPE_NONE, 3, frame, resource, response);
@@ -384,14 +384,14 @@ target_list (gpointer view, const char *key)
 	GValue value = G_VALUE_INIT;
 
 	if (stored)
-		return gtk_target_list_ref (g_value_get_boxed (stored));
+		return g_value_get_boxed (stored);
 	list = gtk_target_list_new (NULL, 0);
 	gtk_target_list_add_text_targets (list, 0);
 	g_value_init (&value, GTK_TYPE_TARGET_LIST);
 	g_value_take_boxed (&value, list);
 	wk_put (view, key, &value);
 	g_value_unset (&value);
-	return gtk_target_list_ref (list);
+	return list;
 }
 
 GtkTargetList *

@@ -313,7 +313,7 @@ namespace WebKit {
 		public Gtk.TargetList CopyTargetList {
 			get  {
 				IntPtr raw_ret = webkit_web_view_get_copy_target_list(Handle);
-				Gtk.TargetList ret = raw_ret == IntPtr.Zero ? null : (Gtk.TargetList) GLib.Opaque.GetOpaque (raw_ret, typeof (Gtk.TargetList), true);
+				Gtk.TargetList ret = raw_ret == IntPtr.Zero ? null : (Gtk.TargetList) GLib.Opaque.GetOpaque (raw_ret, typeof (Gtk.TargetList), false);
 				return ret;
 			}
 		}
@@ -397,7 +397,7 @@ namespace WebKit {
 		public Gtk.TargetList PasteTargetList {
 			get  {
 				IntPtr raw_ret = webkit_web_view_get_paste_target_list(Handle);
-				Gtk.TargetList ret = raw_ret == IntPtr.Zero ? null : (Gtk.TargetList) GLib.Opaque.GetOpaque (raw_ret, typeof (Gtk.TargetList), true);
+				Gtk.TargetList ret = raw_ret == IntPtr.Zero ? null : (Gtk.TargetList) GLib.Opaque.GetOpaque (raw_ret, typeof (Gtk.TargetList), false);
 				return ret;
 			}
 		}
