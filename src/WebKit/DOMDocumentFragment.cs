@@ -50,9 +50,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
 
-			IntPtr class_ptr = gtype.GetClassPtr();
-			IntPtr raw_ptr = new IntPtr(class_ptr.ToInt64() + class_offset);
-			WebKitDOMDocumentFragmentClass class_struct = (WebKitDOMDocumentFragmentClass)Marshal.PtrToStructure (raw_ptr, typeof (WebKitDOMDocumentFragmentClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			WebKitDOMDocumentFragmentClass class_struct = (WebKitDOMDocumentFragmentClass)Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMDocumentFragmentClass));
 
 			if (use_cache)
 				class_structs.Add(gtype, class_struct);
@@ -61,9 +60,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct(GLib.GType gtype, WebKitDOMDocumentFragmentClass class_struct)
 		{
-			IntPtr class_ptr = gtype.GetClassPtr();
-			IntPtr new_ptr = new IntPtr (class_ptr.ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 #endregion
 		public WebKit.DOMElement QuerySelector(string selectors) {

@@ -116,9 +116,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
 
-			IntPtr class_ptr = gtype.GetClassPtr();
-			IntPtr raw_ptr = new IntPtr(class_ptr.ToInt64() + class_offset);
-			WebKitDOMDocumentTypeClass class_struct = (WebKitDOMDocumentTypeClass)Marshal.PtrToStructure (raw_ptr, typeof (WebKitDOMDocumentTypeClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			WebKitDOMDocumentTypeClass class_struct = (WebKitDOMDocumentTypeClass)Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMDocumentTypeClass));
 
 			if (use_cache)
 				class_structs.Add(gtype, class_struct);
@@ -127,9 +126,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct(GLib.GType gtype, WebKitDOMDocumentTypeClass class_struct)
 		{
-			IntPtr class_ptr = gtype.GetClassPtr();
-			IntPtr new_ptr = new IntPtr (class_ptr.ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 #endregion
 		public void Remove() {

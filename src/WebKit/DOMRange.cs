@@ -32,11 +32,10 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 			
-			IntPtr parent;
-			IntPtr raw = gtype.GetClassPtr ();
-			parent = new IntPtr (raw.ToInt64 () + class_offset);
+			IntPtr class_ptr;
+			class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
 			
-			WebKitDOMRangeClass class_struct = (WebKitDOMRangeClass) Marshal.PtrToStructure (parent, typeof (WebKitDOMRangeClass));
+			WebKitDOMRangeClass class_struct = (WebKitDOMRangeClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMRangeClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -46,8 +45,8 @@ namespace WebKit {
 		
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMRangeClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 		
 		#endregion

@@ -31,11 +31,10 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 			
-			IntPtr parent;
-			IntPtr raw = gtype.GetClassPtr ();
-			parent = new IntPtr (raw.ToInt64 () + class_offset);
+			IntPtr class_ptr;
+			class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
 			
-			WebKitDOMScreenClass class_struct = (WebKitDOMScreenClass) Marshal.PtrToStructure (parent, typeof (WebKitDOMScreenClass));
+			WebKitDOMScreenClass class_struct = (WebKitDOMScreenClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMScreenClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -45,8 +44,8 @@ namespace WebKit {
 		
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMScreenClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 		
 		#endregion

@@ -64,8 +64,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLMenuElementClass class_struct)
 		{
-			IntPtr new_ptr = new IntPtr (((long) gtype.GetClassPtr()) + class_offset);
-			Marshal.StructureToPtr (class_struct, new_ptr, false);
+			IntPtr class_ptr = new IntPtr (((long) gtype.GetClassPtr()) + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		// End of the ABI representation.

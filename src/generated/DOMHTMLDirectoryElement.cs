@@ -33,21 +33,21 @@ namespace WebKit {
 				return class_structs [gtype];
 
 			// First, get a pointer:
-			IntPtr rawvalue = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 
-			WebKitDOMHTMLDirectoryElementClass ret;
-			ret = (WebKitDOMHTMLDirectoryElementClass) Marshal.PtrToStructure (rawvalue, typeof (WebKitDOMHTMLDirectoryElementClass)); 
+			WebKitDOMHTMLDirectoryElementClass class_struct;
+			class_struct = (WebKitDOMHTMLDirectoryElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLDirectoryElementClass)); 
 			if (use_cache)
-				class_structs.Add (gtype, ret);
-			return ret;
+				class_structs.Add (gtype, class_struct);
+			return class_struct;
 		}
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLDirectoryElementClass class_struct)
 		{
 			// First, get a pointer:
-			IntPtr new_struct_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 
-			Marshal.StructureToPtr (class_struct, new_struct_ptr, false);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		static System.Collections.Generic.Dictionary<GLib.GType, WebKitDOMHTMLDirectoryElementClass> class_structs;

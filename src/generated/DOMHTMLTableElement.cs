@@ -33,7 +33,7 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr class_ptr = new IntPtr (((long) gtype.GetClassPtr()) + ((long) DOMHTMLTableElement.class_offset));
+			IntPtr class_ptr = new IntPtr (((long) gtype.GetClassPtr()) + DOMHTMLTableElement.class_offset);
 			WebKitDOMHTMLTableElementClass class_struct = (WebKitDOMHTMLTableElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLTableElementClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
@@ -43,8 +43,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct(GLib.GType gtype, WebKitDOMHTMLTableElementClass class_struct)
 		{
-			IntPtr new_ptr = new IntPtr (((long) gtype.GetClassPtr()) + ((long) DOMHTMLTableElement.class_offset));
-			Marshal.StructureToPtr (class_struct, new_ptr, false);
+			IntPtr class_ptr = new IntPtr (((long) gtype.GetClassPtr()) + DOMHTMLTableElement.class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]

@@ -114,8 +114,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMCSSStyleDeclarationClass> ();
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMCSSStyleDeclarationClass class_struct = (WebKitDOMCSSStyleDeclarationClass) Marshal.PtrToStructure (raw_data, typeof (WebKitDOMCSSStyleDeclarationClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMCSSStyleDeclarationClass class_struct = (WebKitDOMCSSStyleDeclarationClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMCSSStyleDeclarationClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -123,8 +123,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMCSSStyleDeclarationClass class_struct)
 		{
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, raw_data, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		public WebKit.DOMCSSValue GetPropertyCssValue(string propertyName) {

@@ -92,8 +92,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMCSSStyleSheetClass> ();
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMCSSStyleSheetClass class_struct = (WebKitDOMCSSStyleSheetClass) Marshal.PtrToStructure (raw_data, typeof (WebKitDOMCSSStyleSheetClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMCSSStyleSheetClass class_struct = (WebKitDOMCSSStyleSheetClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMCSSStyleSheetClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -101,8 +101,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMCSSStyleSheetClass class_struct)
 		{
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, raw_data, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		public long AddRule(string selector, string style, ulong index) {

@@ -78,8 +78,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMCSSValueClass> ();
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMCSSValueClass class_struct = (WebKitDOMCSSValueClass) Marshal.PtrToStructure (raw_data, typeof (WebKitDOMCSSValueClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMCSSValueClass class_struct = (WebKitDOMCSSValueClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMCSSValueClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -87,8 +87,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMCSSValueClass class_struct)
 		{
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, raw_data, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 	}
 }

@@ -96,8 +96,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMCharacterDataClass> ();
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMCharacterDataClass class_struct = (WebKitDOMCharacterDataClass) Marshal.PtrToStructure (raw_data, typeof (WebKitDOMCharacterDataClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMCharacterDataClass class_struct = (WebKitDOMCharacterDataClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMCharacterDataClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -105,8 +105,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMCharacterDataClass class_struct)
 		{
-			IntPtr raw_data = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, raw_data, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		public void AppendData(string data) {

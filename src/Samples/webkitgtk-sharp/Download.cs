@@ -211,7 +211,7 @@ namespace WebKit {
 
 			if (use_cache && class_structs.ContainsKey (gtype))
 
-				return (WebKitDownloadClass) class_structs[gtype];
+				return class_structs[gtype];
 
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 			WebKitDownloadClass class_struct = (WebKitDownloadClass)Marshal.PtrToStructure (class_ptr, typeof (WebKitDownloadClass));

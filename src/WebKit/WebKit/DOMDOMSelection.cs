@@ -20,8 +20,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMDOMSelectionClass > ();
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMDOMSelectionClass class_struct = (WebKitDOMDOMSelectionClass) Marshal.PtrToStructure (ptr, typeof(WebKitDOMDOMSelectionClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMDOMSelectionClass class_struct = (WebKitDOMDOMSelectionClass) Marshal.PtrToStructure (class_ptr, typeof(WebKitDOMDOMSelectionClass));
 			if (use_cache)
 				class_structs.Add(gtype, class_struct);
 			return class_struct;
@@ -29,8 +29,8 @@ namespace WebKit {
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMDOMSelectionClass class_struct)
 		{
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		protected DOMDOMSelection() : base (IntPtr.Zero)

@@ -20,8 +20,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMDOMStringListClass > ();
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMDOMStringListClass class_struct = (WebKitDOMDOMStringListClass) Marshal.PtrToStructure (ptr, typeof(WebKitDOMDOMStringListClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMDOMStringListClass class_struct = (WebKitDOMDOMStringListClass) Marshal.PtrToStructure (class_ptr, typeof(WebKitDOMDOMStringListClass));
 			if (use_cache)
 				class_structs.Add(gtype, class_struct);
 			return class_struct;
@@ -29,8 +29,8 @@ namespace WebKit {
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMDOMStringListClass class_struct)
 		{
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		protected DOMDOMStringList() : base (IntPtr.Zero)

@@ -20,8 +20,8 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMDOMStringMapClass > ();
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMDOMStringMapClass class_struct = (WebKitDOMDOMStringMapClass) Marshal.PtrToStructure (ptr, typeof(WebKitDOMDOMStringMapClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMDOMStringMapClass class_struct = (WebKitDOMDOMStringMapClass) Marshal.PtrToStructure (class_ptr, typeof(WebKitDOMDOMStringMapClass));
 			if (use_cache)
 				class_structs.Add(gtype, class_struct);
 			return class_struct;
@@ -29,8 +29,8 @@ namespace WebKit {
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMDOMStringMapClass class_struct)
 		{
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		protected DOMDOMStringMap() : base (IntPtr.Zero)

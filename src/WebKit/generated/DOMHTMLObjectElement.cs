@@ -414,8 +414,7 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr raw_ptr = gtype.GetClassPtr ();
-			IntPtr class_ptr = new IntPtr ((long) raw_ptr + class_offset);
+			IntPtr class_ptr = new IntPtr ((long) gtype.GetClassPtr () + class_offset);
 			WebKitDOMHTMLObjectElementClass class_struct = (WebKitDOMHTMLObjectElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLObjectElementClass));
 
 			if (use_cache)

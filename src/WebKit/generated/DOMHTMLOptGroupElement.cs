@@ -82,8 +82,7 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr raw_ptr = gtype.GetClassPtr ();
-			IntPtr class_ptr = new IntPtr ((long) raw_ptr + class_offset);
+			IntPtr class_ptr = new IntPtr ((long) gtype.GetClassPtr () + class_offset);
 			WebKitDOMHTMLOptGroupElementClass class_struct = (WebKitDOMHTMLOptGroupElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLOptGroupElementClass));
 
 			if (use_cache)

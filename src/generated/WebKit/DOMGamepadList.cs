@@ -26,8 +26,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 	
-			IntPtr threshold_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMGamepadListClass class_struct = (WebKitDOMGamepadListClass) Marshal.PtrToStructure (threshold_ptr, typeof (WebKitDOMGamepadListClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMGamepadListClass class_struct = (WebKitDOMGamepadListClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMGamepadListClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -35,8 +35,8 @@ namespace WebKit {
 	
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMGamepadListClass class_struct)
 		{
-			IntPtr ptr = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, ptr, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]

@@ -131,8 +131,8 @@ namespace WebKit {
 		
 		static void OverrideClassStruct(GLib.GType gtype, WebKitDOMNodeIteratorClass class_struct)
 		{
-			IntPtr raw_ptr = new IntPtr(gtype.GetClassPtr ().ToInt64() + class_offset);
-			Marshal.StructureToPtr(class_struct, raw_ptr, false);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr ().ToInt64() + class_offset);
+			Marshal.StructureToPtr(class_struct, class_ptr, false);
 		}
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
 		static extern void webkit_dom_node_iterator_detach(IntPtr raw);

@@ -107,8 +107,8 @@ namespace WebKit {
 		
 		static void OverrideClassStruct(GLib.GType gtype, WebKitDOMPerformanceEntryClass class_struct)
 		{
-			IntPtr raw_ptr = new IntPtr(gtype.GetClassPtr ().ToInt64() + class_offset);
-			Marshal.StructureToPtr(class_struct, raw_ptr, false);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr ().ToInt64() + class_offset);
+			Marshal.StructureToPtr(class_struct, class_ptr, false);
 		}
 	}
 }

@@ -328,8 +328,7 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr raw_ptr = gtype.GetClassPtr ();
-			IntPtr class_ptr = new IntPtr (raw_ptr.ToInt64 () + class_offset);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
 			DOMHTMLElement.WebKitDOMHTMLElementClass class_struct = (DOMHTMLElement.WebKitDOMHTMLElementClass) Marshal.PtrToStructure (class_ptr, typeof (DOMHTMLElement.WebKitDOMHTMLElementClass));
 
 			if (use_cache) class_structs.Add (gtype, class_struct);

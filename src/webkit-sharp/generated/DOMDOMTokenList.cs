@@ -54,9 +54,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr gtype_class_ptr = gtype.GetClassPtr ();
-			var p = new IntPtr (gtype_class_ptr.ToInt64 () + class_offset);
-			var class_struct = (WebKitDOMDOMTokenListClass) Marshal.PtrToStructure (p, typeof (WebKitDOMDOMTokenListClass));
+			var class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			var class_struct = (WebKitDOMDOMTokenListClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMDOMTokenListClass));
 			if (use_cache)
 				class_structs.Add (gtype, class_struct);
 			return class_struct;
@@ -64,9 +63,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMDOMTokenListClass class_struct)
 		{
-			IntPtr gtype_class_ptr = gtype.GetClassPtr ();
-			var new_struct = new IntPtr (gtype_class_ptr.ToInt64 () + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			var class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 		[DllImport("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]

@@ -70,19 +70,18 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr raw_ptr = gtype.GetClassPtr ();
-			raw_ptr = new IntPtr (raw_ptr.ToInt64 () + class_offset);
-			WebKitDOMHTMLHeadElementClass parent_class = (WebKitDOMHTMLHeadElementClass) Marshal.PtrToStructure (raw_ptr, typeof (WebKitDOMHTMLHeadElementClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			WebKitDOMHTMLHeadElementClass class_struct = (WebKitDOMHTMLHeadElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLHeadElementClass));
 
 			if (use_cache)
-				class_structs.Add (gtype, parent_class);
+				class_structs.Add (gtype, class_struct);
 
-			return parent_class;
+			return class_struct;
 		}
 		static new void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLHeadElementClass class_struct)
 		{
-			IntPtr native_struct = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, native_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 #endregion
 	}

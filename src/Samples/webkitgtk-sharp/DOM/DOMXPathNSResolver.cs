@@ -41,7 +41,7 @@ namespace WebKit {
 
 			if (use_cache && class_structs.ContainsKey (gtype))
 
-				return (WebKitDOMXPathNSResolverClass) class_structs[gtype];
+				return class_structs[gtype];
 
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 			WebKitDOMXPathNSResolverClass class_struct = (WebKitDOMXPathNSResolverClass)Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMXPathNSResolverClass));

@@ -103,7 +103,7 @@ namespace WebKit {
 
 			if (use_cache && class_structs.ContainsKey (gtype))
 
-				return (WebKitDOMXPathResultClass) class_structs[gtype];
+				return class_structs[gtype];
 
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 			WebKitDOMXPathResultClass class_struct = (WebKitDOMXPathResultClass)Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMXPathResultClass));

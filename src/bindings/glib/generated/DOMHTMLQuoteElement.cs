@@ -66,9 +66,9 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMHTMLQuoteElementClass> ();
 
 			if (use_cache && class_structs.ContainsKey (gtype))
-				return (WebKitDOMHTMLQuoteElementClass) class_structs[gtype];
+				return class_structs[gtype];
 
-			var class_ptr = new IntPtr ((long)gtype.GetClassPtr() + (long) class_offset);
+			var class_ptr = new IntPtr ((long)gtype.GetClassPtr() + class_offset);
 			var class_struct = (WebKitDOMHTMLQuoteElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLQuoteElementClass));
 
 			if (use_cache)
@@ -79,7 +79,7 @@ namespace WebKit {
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLQuoteElementClass class_struct)
 		{
-			var class_ptr = new IntPtr ((long) gtype.GetClassPtr() + (long) class_offset);
+			var class_ptr = new IntPtr ((long) gtype.GetClassPtr() + class_offset);
 			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 

@@ -237,9 +237,9 @@ namespace WebKit {
 				class_structs = new Dictionary<GLib.GType, WebKitDOMHTMLScriptElementClass> ();
 
 			if (use_cache && class_structs.ContainsKey (gtype))
-				return (WebKitDOMHTMLScriptElementClass) class_structs[gtype];
+				return class_structs[gtype];
 
-			var class_ptr = new IntPtr ((long)gtype.GetClassPtr() + (long) class_offset);
+			var class_ptr = new IntPtr ((long)gtype.GetClassPtr() + class_offset);
 			var class_struct = (WebKitDOMHTMLScriptElementClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMHTMLScriptElementClass));
 
 			if (use_cache)
@@ -250,7 +250,7 @@ namespace WebKit {
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLScriptElementClass class_struct)
 		{
-			var class_ptr = new IntPtr ((long) gtype.GetClassPtr() + (long) class_offset);
+			var class_ptr = new IntPtr ((long) gtype.GetClassPtr() + class_offset);
 			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 

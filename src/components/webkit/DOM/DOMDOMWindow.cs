@@ -478,13 +478,12 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			IntPtr class_ptr = gtype.GetClassPtr ();
-			IntPtr ifaceptr = new IntPtr (class_ptr.ToInt64() + class_offset);
-			WebKitDOMDOMWindowClass iface = (WebKitDOMDOMWindowClass) Marshal.PtrToStructure (ifaceptr, typeof (WebKitDOMDOMWindowClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr ().ToInt64 () + class_offset);
+			WebKitDOMDOMWindowClass class_struct = (WebKitDOMDOMWindowClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMDOMWindowClass));
 			if (use_cache)
-				class_structs.Add (gtype, iface);
+				class_structs.Add (gtype, class_struct);
 
-			return iface;
+			return class_struct;
 		}
 
 		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMDOMWindowClass class_struct)

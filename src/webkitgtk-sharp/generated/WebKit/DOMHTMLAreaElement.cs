@@ -263,17 +263,17 @@ namespace WebKit {
 				class_structs = new System.Collections.Generic.Dictionary<GLib.GType, WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass>();
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs[gtype];
-			IntPtr klass = new IntPtr(gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass ret =  (WebKitDOMHTMLAreaElementClass) Marshal.PtrToStructure(klass, typeof(WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass));
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass class_struct =  (WebKitDOMHTMLAreaElementClass) Marshal.PtrToStructure(class_ptr, typeof(WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass));
 			if (use_cache)
-				class_structs.Add(gtype, ret);
-			return ret;
+				class_structs.Add(gtype, class_struct);
+			return class_struct;
 		}
 
 		static void OverrideClassStruct(GLib.GType gtype, WebKit.DOMHTMLAreaElement.WebKitDOMHTMLAreaElementClass class_struct)
 		{
-			IntPtr raw_struct = new IntPtr (((long)gtype.GetClassPtr()) + class_offset);
-			Marshal.StructureToPtr(class_struct, raw_struct, false);
+			IntPtr class_ptr = new IntPtr (((long)gtype.GetClassPtr()) + class_offset);
+			Marshal.StructureToPtr(class_struct, class_ptr, false);
 		}
 
 #endregion

@@ -96,8 +96,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs [gtype];
 
-			IntPtr p = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMShadowRootClass class_struct = (WebKitDOMShadowRootClass) Marshal.PtrToStructure (p, typeof (WebKitDOMShadowRootClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMShadowRootClass class_struct = (WebKitDOMShadowRootClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMShadowRootClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -106,8 +106,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMShadowRootClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (((IntPtr) gtype.GetClassPtr()).ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 #endregion

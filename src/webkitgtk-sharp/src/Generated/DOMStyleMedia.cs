@@ -52,8 +52,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs [gtype];
 
-			IntPtr p = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMStyleMediaClass class_struct = (WebKitDOMStyleMediaClass) Marshal.PtrToStructure (p, typeof (WebKitDOMStyleMediaClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMStyleMediaClass class_struct = (WebKitDOMStyleMediaClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMStyleMediaClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -62,8 +62,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMStyleMediaClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (((IntPtr) gtype.GetClassPtr()).ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 #endregion

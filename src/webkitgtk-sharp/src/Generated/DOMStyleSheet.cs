@@ -109,8 +109,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs [gtype];
 
-			IntPtr p = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMStyleSheetClass class_struct = (WebKitDOMStyleSheetClass) Marshal.PtrToStructure (p, typeof (WebKitDOMStyleSheetClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMStyleSheetClass class_struct = (WebKitDOMStyleSheetClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMStyleSheetClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -119,8 +119,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMStyleSheetClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (((IntPtr) gtype.GetClassPtr()).ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 #endregion

@@ -54,8 +54,8 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey(gtype))
 				return class_structs [gtype];
 
-			IntPtr p = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
-			WebKitDOMStyleSheetListClass class_struct = (WebKitDOMStyleSheetListClass) Marshal.PtrToStructure (p, typeof (WebKitDOMStyleSheetListClass));
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			WebKitDOMStyleSheetListClass class_struct = (WebKitDOMStyleSheetListClass) Marshal.PtrToStructure (class_ptr, typeof (WebKitDOMStyleSheetListClass));
 			if (use_cache) {
 				class_structs.Add (gtype, class_struct);
 			}
@@ -64,8 +64,8 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMStyleSheetListClass class_struct)
 		{
-			IntPtr new_struct = new IntPtr (((IntPtr) gtype.GetClassPtr()).ToInt64() + class_offset);
-			Marshal.StructureToPtr (class_struct, new_struct, false);
+			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
+			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
 #endregion

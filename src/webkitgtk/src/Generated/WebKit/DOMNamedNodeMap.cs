@@ -77,7 +77,7 @@ namespace WebKit {
 				DOMNamedNodeMap.class_structs = new Dictionary<GLib.GType, DOMNamedNodeMap.WebKitDOMNamedNodeMapClass> ();
 			if (use_cache && DOMNamedNodeMap.class_structs.ContainsKey (gtype))
 				return DOMNamedNodeMap.class_structs[gtype];
-			IntPtr class_ptr = new IntPtr(((IntPtr) gtype.GetClassPtr()).ToInt64() + DOMNamedNodeMap.class_offset);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr().ToInt64() + DOMNamedNodeMap.class_offset);
 			DOMNamedNodeMap.WebKitDOMNamedNodeMapClass class_struct = (DOMNamedNodeMap.WebKitDOMNamedNodeMapClass) Marshal.PtrToStructure (class_ptr, typeof (DOMNamedNodeMap.WebKitDOMNamedNodeMapClass));
 			if (use_cache)
 				DOMNamedNodeMap.class_structs.Add (gtype, class_struct);
@@ -86,7 +86,7 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, DOMNamedNodeMap.WebKitDOMNamedNodeMapClass class_struct)
 		{
-			IntPtr class_ptr = new IntPtr(((IntPtr) gtype.GetClassPtr()).ToInt64() + DOMNamedNodeMap.class_offset);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr().ToInt64() + DOMNamedNodeMap.class_offset);
 			Marshal.StructureToPtr(class_struct, class_ptr, false);
 		}
 

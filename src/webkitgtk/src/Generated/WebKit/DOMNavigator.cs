@@ -242,7 +242,7 @@ namespace WebKit {
 				DOMNavigator.class_structs = new Dictionary<GLib.GType, DOMNavigator.WebKitDOMNavigatorClass> ();
 			if (use_cache && DOMNavigator.class_structs.ContainsKey (gtype))
 				return DOMNavigator.class_structs[gtype];
-			IntPtr class_ptr = new IntPtr(((IntPtr) gtype.GetClassPtr()).ToInt64() + DOMNavigator.class_offset);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr().ToInt64() + DOMNavigator.class_offset);
 			DOMNavigator.WebKitDOMNavigatorClass class_struct = (DOMNavigator.WebKitDOMNavigatorClass) Marshal.PtrToStructure (class_ptr, typeof (DOMNavigator.WebKitDOMNavigatorClass));
 			if (use_cache)
 				DOMNavigator.class_structs.Add (gtype, class_struct);
@@ -251,7 +251,7 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, DOMNavigator.WebKitDOMNavigatorClass class_struct)
 		{
-			IntPtr class_ptr = new IntPtr(((IntPtr) gtype.GetClassPtr()).ToInt64() + DOMNavigator.class_offset);
+			IntPtr class_ptr = new IntPtr(gtype.GetClassPtr().ToInt64() + DOMNavigator.class_offset);
 			Marshal.StructureToPtr(class_struct, class_ptr, false);
 		}
 
