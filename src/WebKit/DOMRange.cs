@@ -247,10 +247,10 @@ namespace WebKit {
 		static extern void webkit_dom_range_expand(IntPtr raw, IntPtr unit, out IntPtr error);
 		
 		public void Expand(string unit) {
-			IntPtr nativeUnit = GLib.Marshaller.StringToPtrGStrdup (unit);
+			IntPtr native_unit = GLib.Marshaller.StringToPtrGStrdup (unit);
 			IntPtr error = IntPtr.Zero;
-			webkit_dom_range_expand(Handle, nativeUnit, out error);
-			GLib.Marshaller.Free (nativeUnit);
+			webkit_dom_range_expand(Handle, native_unit, out error);
+			GLib.Marshaller.Free (native_unit);
 			if (error != IntPtr.Zero) throw new GLib.GException (error);
 		}
 

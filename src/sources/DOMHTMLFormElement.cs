@@ -89,9 +89,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_accept_charset(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_accept_charset(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -103,9 +103,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_action(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_action(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -117,9 +117,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_autocomplete(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_autocomplete(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -140,9 +140,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_encoding(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_encoding(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -154,9 +154,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_enctype(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_enctype(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -177,9 +177,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_method(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_method(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -191,9 +191,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_name(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_name(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -217,9 +217,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_form_element_set_target(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_form_element_set_target(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 

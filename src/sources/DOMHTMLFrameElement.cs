@@ -107,9 +107,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_frame_border(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_frame_border(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -130,9 +130,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_long_desc(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_long_desc(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -144,9 +144,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_margin_height(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_margin_height(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -158,9 +158,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_margin_width(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_margin_width(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -172,9 +172,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_name(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_name(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -198,9 +198,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_scrolling(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_scrolling(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -212,9 +212,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr value_as_native = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_frame_element_set_src(Handle, value_as_native);
-				GLib.Marshaller.Free (value_as_native);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_frame_element_set_src(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 

@@ -283,9 +283,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_accept(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_accept(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -297,9 +297,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_align(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_align(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -311,9 +311,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_alt(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_alt(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -325,9 +325,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_autocomplete(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_autocomplete(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -351,9 +351,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_capture(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_capture(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -389,9 +389,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_default_value(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_default_value(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -403,9 +403,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_dir_name(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_dir_name(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -450,9 +450,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_form_action(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_form_action(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -464,9 +464,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_form_enctype(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_form_enctype(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -478,9 +478,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_form_method(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_form_method(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -504,9 +504,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_form_target(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_form_target(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -572,9 +572,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_max(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_max(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -600,9 +600,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_min(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_min(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -626,9 +626,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_name(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_name(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -640,9 +640,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_pattern(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_pattern(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -654,9 +654,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_placeholder(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_placeholder(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -706,9 +706,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_src(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_src(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -720,9 +720,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_step(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_step(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -749,9 +749,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_use_map(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_use_map(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
@@ -781,9 +781,9 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				IntPtr arg0 = GLib.Marshaller.StringToPtrGStrdup (value);
-				webkit_dom_html_input_element_set_value(Handle, arg0);
-				GLib.Marshaller.Free (arg0);
+				IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
+				webkit_dom_html_input_element_set_value(Handle, native_value);
+				GLib.Marshaller.Free (native_value);
 			}
 		}
 
