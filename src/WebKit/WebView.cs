@@ -89,7 +89,7 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				gtk_scrollable_set_hadjustment(Handle, value == null ? IntPtr.Zero : ((value is GLib.Object) ? (value as GLib.Object).Handle : (value as Gtk.Adjustment).Handle));
+				gtk_scrollable_set_hadjustment(Handle, value == null ? IntPtr.Zero : value.Handle);
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				gtk_scrollable_set_vadjustment(Handle, value == null ? IntPtr.Zero : ((value is GLib.Object) ? (value as GLib.Object).Handle : (value as Gtk.Adjustment).Handle));
+				gtk_scrollable_set_vadjustment(Handle, value == null ? IntPtr.Zero : value.Handle);
 			}
 		}
 

@@ -233,7 +233,7 @@ namespace WebKit {
 
 		static DOMHTMLFormElement ()
 		{
-			class_offset = (uint) ((GLib.GType) typeof(WebKit.DOMHTMLElement)).GetClassSize();
+			class_offset = ((GLib.GType) typeof(WebKit.DOMHTMLElement)).GetClassSize();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
 

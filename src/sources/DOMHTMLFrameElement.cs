@@ -237,7 +237,7 @@ namespace WebKit {
 
 		static DOMHTMLFrameElement ()
 		{
-			class_offset = (uint) ((GLib.GType) typeof(WebKit.DOMHTMLElement)).GetClassSize();
+			class_offset = ((GLib.GType) typeof(WebKit.DOMHTMLElement)).GetClassSize();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
 

@@ -429,7 +429,7 @@ namespace WebKit {
 				return ret;
 			}
 			set {
-				webkit_dom_html_input_element_set_files(Handle, value == null ? IntPtr.Zero : ((value == null) ? IntPtr.Zero : value.Handle));
+				webkit_dom_html_input_element_set_files(Handle, value == null ? IntPtr.Zero : value.Handle);
 			}
 		}
 
