@@ -504,7 +504,6 @@ namespace WebKit {
 			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
-		// End of the ABI representation.
 
 #endregion
 		public DOMHTMLMediaElement(IntPtr raw) : base(raw) {}

@@ -68,7 +68,6 @@ namespace WebKit {
 			Marshal.StructureToPtr (class_struct, class_ptr, false);
 		}
 
-		// End of the ABI representation.
 
 #endregion
 		public DOMHTMLMenuElement(IntPtr raw) : base(raw) {}

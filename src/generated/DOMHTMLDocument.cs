@@ -32,7 +32,6 @@ namespace WebKit {
 			if (use_cache && class_structs.ContainsKey (gtype))
 				return class_structs [gtype];
 
-			// First, get a pointer:
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 
 			WebKitDOMHTMLDocumentClass class_struct;
@@ -44,7 +43,6 @@ namespace WebKit {
 
 		private static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLDocumentClass class_struct)
 		{
-			// First, get a pointer:
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 
 			Marshal.StructureToPtr (class_struct, class_ptr, false);

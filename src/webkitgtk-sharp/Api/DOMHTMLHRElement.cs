@@ -12,7 +12,7 @@ namespace WebKit {
 
 
 		static uint class_offset;
-		static new Dictionary<GLib.GType, WebKitDOMHTMLHRElementClass> class_structs;
+		static Dictionary<GLib.GType, WebKitDOMHTMLHRElementClass> class_structs;
 
 		[DllImport ("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
 		static extern IntPtr webkit_dom_htmlhr_element_get_align(IntPtr raw);
@@ -123,7 +123,7 @@ namespace WebKit {
 			class_offset = ((GLib.GType) typeof (DOMHTMLElement)).GetClassSize();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
-		static new WebKitDOMHTMLHRElementClass GetClassStruct (GLib.GType gtype, bool use_cache)
+		static WebKitDOMHTMLHRElementClass GetClassStruct (GLib.GType gtype, bool use_cache)
 		{
 			if (class_structs == null)
 				class_structs = new Dictionary <GLib.GType, WebKitDOMHTMLHRElementClass> ();
@@ -139,7 +139,7 @@ namespace WebKit {
 
 			return class_struct;
 		}
-		static new void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLHRElementClass class_struct)
+		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLHRElementClass class_struct)
 		{
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 			Marshal.StructureToPtr (class_struct, class_ptr, false);

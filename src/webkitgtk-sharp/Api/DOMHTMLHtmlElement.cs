@@ -12,7 +12,7 @@ namespace WebKit {
 
 
 		static uint class_offset;
-		static new Dictionary<GLib.GType, WebKitDOMHTMLHtmlElementClass> class_structs;
+		static Dictionary<GLib.GType, WebKitDOMHTMLHtmlElementClass> class_structs;
 
 		[DllImport ("webkitgtk-3.0", CallingConvention = CallingConvention.Cdecl)]
 		static extern IntPtr webkit_dom_html_html_element_get_manifest(IntPtr raw);
@@ -83,7 +83,7 @@ namespace WebKit {
 			class_offset = ((GLib.GType) typeof (DOMHTMLElement)).GetClassSize();
 			GtkSharp.WebkitgtkSharp.ObjectManager.Initialize ();
 		}
-		static new WebKitDOMHTMLHtmlElementClass GetClassStruct (GLib.GType gtype, bool use_cache)
+		static WebKitDOMHTMLHtmlElementClass GetClassStruct (GLib.GType gtype, bool use_cache)
 		{
 			if (class_structs == null)
 				class_structs = new Dictionary <GLib.GType, WebKitDOMHTMLHtmlElementClass> ();
@@ -99,7 +99,7 @@ namespace WebKit {
 
 			return class_struct;
 		}
-		static new void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLHtmlElementClass class_struct)
+		static void OverrideClassStruct (GLib.GType gtype, WebKitDOMHTMLHtmlElementClass class_struct)
 		{
 			IntPtr class_ptr = new IntPtr (gtype.GetClassPtr().ToInt64() + class_offset);
 			Marshal.StructureToPtr (class_struct, class_ptr, false);
