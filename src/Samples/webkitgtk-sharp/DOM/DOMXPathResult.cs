@@ -55,7 +55,7 @@ namespace WebKit {
 		public WebKit.DOMNode SingleNodeValue {
 			get  {
 				GLib.Value val = GetProperty ("single-node-value");
-				WebKit.DOMNode ret = (WebKit.DOMNode) (GLib.Object) val;
+				WebKit.DOMNode ret = (WebKit.DOMNode) val;
 				val.Dispose ();
 				return ret;
 			}
