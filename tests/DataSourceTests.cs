@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 7: read a frame's data source.
+	// Read a frame's data source.
 	public class DataSourceTests {
 		[Fact]
 		public void ReadsTheLoadedPageBack ()

@@ -2,7 +2,7 @@ using GLib;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 8: read and change the document and its HTML elements.
+	// Read and change the document and its HTML elements.
 	public class DocumentTests {
 		static DOMHTMLDocument Load (string html)
 		{

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 5: download a file.
+	// Download a file.
 	public class DownloadTests {
 		[Fact]
 		public void CopiesAFileToItsDestination ()

@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 3: edit, search and zoom.
+	// Edit, search and zoom.
 	public class EditingTests {
 		const string Page = "<html><head><title>Words</title></head><body><p>The cat saw a Cat.</p><p>cat again</p></body></html>";
 

@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 13: DOM events.
+	// DOM events.
 	public class EventTests {
 		// A target of the program's own, called through the WebKitDOMEventTarget interface.
 		class Target : DOMObject, IDOMEventTargetImplementor {

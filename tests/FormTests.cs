@@ -2,7 +2,7 @@ using GLib;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 9: work with forms.
+	// Work with forms.
 	public class FormTests {
 		const string Page = "<html><body><form action=\"result.html\">"
 			+ "<label for=\"q\">Search</label><input id=\"q\" name=\"q\" value=\"default\" required>"

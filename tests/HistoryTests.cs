@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 2: go back and forward in history.
+	// Go back and forward in history.
 	public class HistoryTests {
 		static WebKit.WebView ViewWithThreePages ()
 		{

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 1: show a web view and load a page.
+	// Show a web view and load a page.
 	public class LoadTests {
 		[Fact]
 		public void LoadsAPageFromAFileWithItsEventsInOrder ()

@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 15: media elements, text tracks and token lists.
+	// Media elements, text tracks and token lists.
 	public class MediaTests {
 		class Track : DOMTextTrack {}
 		class Cue : DOMTextTrackCue {}

@@ -2,7 +2,7 @@ using GLib;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 10: work with nodes, text and attributes.
+	// Work with nodes, text and attributes.
 	public class NodeTests {
 		static DOMHTMLElement Paragraph (string html)
 		{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 4: react to the page's requests.
+	// React to the page's requests.
 	public class PageRequestTests {
 		class RecordingView : WebKit.WebView {
 			public List<string> Calls = new List<string> ();

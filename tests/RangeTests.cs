@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 12: ranges and the selection.
+	// Ranges and the selection.
 	public class RangeTests {
 		static DOMElement Body (string html, out DOMDOMSelection selection)
 		{

@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 11: styles.
+	// Styles.
 	public class StyleTests {
 		static DOMHTMLCollection Children (WebView view, string html)
 		{

@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 6: manage web databases.
+	// Manage web databases.
 	public class WebDatabaseTests {
 		// A database as the renderer makes one when a page opens it.
 		class Database : WebDatabase {

@@ -1,7 +1,7 @@
 using Xunit;
 
 namespace WebKit.Tests {
-	// Job 14: the window of a loaded page and the browser objects it hands out.
+	// The window of a loaded page and the browser objects it hands out.
 	public class WindowTests {
 		static DOMDOMWindow PageWindow (WebView view, string body = "<p>Hello world</p>")
 		{

@@ -125,7 +125,7 @@ GType webkit_dom_event_target_get_type (void)
 	return type;
 }
 
-/* Shared by the WebView and every DOM job */
+/* Shared by the WebView and every DOM class */
 WK_TYPE (webkit_dom_css_rule, WebKitDOMCSSRule, webkit_dom_object_get_type (), "type:u", NULL)
 WK_TYPE (webkit_dom_css_rule_list, WebKitDOMCSSRuleList, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_css_style_declaration, WebKitDOMCSSStyleDeclaration, webkit_dom_object_get_type (), "", NULL)
@@ -167,7 +167,7 @@ WK_TYPE (webkit_dom_validity_state, WebKitDOMValidityState, webkit_dom_object_ge
 WK_TYPE (webkit_dom_webkit_named_flow, WebKitDOMWebKitNamedFlow, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_webkit_point, WebKitDOMWebKitPoint, webkit_dom_object_get_type (), "", NULL)
 
-/* Jobs 8-10: document, HTML elements, forms, nodes, text */
+/* Document, HTML elements, forms, nodes, text */
 WK_TYPE (webkit_dom_attr, WebKitDOMAttr, webkit_dom_node_get_type (), "", NULL)
 WK_TYPE (webkit_dom_cdata_section, WebKitDOMCDATASection, webkit_dom_text_get_type (), "", NULL)
 WK_TYPE (webkit_dom_character_data, WebKitDOMCharacterData, webkit_dom_node_get_type (), "", NULL)
@@ -211,7 +211,7 @@ WK_TYPE (webkit_dom_node_iterator, WebKitDOMNodeIterator, webkit_dom_object_get_
 WK_TYPE (webkit_dom_shadow_root, WebKitDOMShadowRoot, webkit_dom_document_fragment_get_type (), "", NULL)
 WK_TYPE (webkit_dom_text, WebKitDOMText, webkit_dom_character_data_get_type (), "", NULL)
 
-/* Jobs 11-13: styles, ranges, selection, XPath, events */
+/* Styles, ranges, selection, XPath, events */
 WK_TYPE (webkit_dom_dom_selection, WebKitDOMDOMSelection, webkit_dom_object_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_html_style_element, WebKitDOMHTMLStyleElement, webkit_dom_html_element_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_style_media, WebKitDOMStyleMedia, webkit_dom_object_get_type (), "type:s", NULL)
@@ -220,7 +220,7 @@ WK_TYPE (webkit_dom_xpath_ns_resolver, WebKitDOMXPathNSResolver, webkit_dom_obje
 WK_TYPE (webkit_dom_xpath_result, WebKitDOMXPathResult, webkit_dom_object_get_type (),
 	 "boolean-value:b number-value:d single-node-value:o:WebKitDOMNode snapshot-length:U string-value:s", NULL)
 
-/* Jobs 14-15: window, browser objects, media, files, token lists */
+/* Window, browser objects, media, files, token lists */
 WK_TYPE (webkit_dom_bar_info, WebKitDOMBarInfo, webkit_dom_object_get_type (), "", NULL)
 WK_TYPE (webkit_dom_blob, WebKitDOMBlob, webkit_dom_object_get_type (), "type:s", NULL)
 WK_TYPE (webkit_dom_dom_named_flow_collection, WebKitDOMDOMNamedFlowCollection, webkit_dom_object_get_type (), "", NULL)
